@@ -16,7 +16,6 @@ using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Enum;
 using MiniDtu_Pro.Frm;
 using MiniDtu_Pro.Service;
-using MiniDtu_Pro.Service.Registry;
 using MiniDtu_Pro.Tool;
 using MiniDtu_Pro.View;
 using ZXing;
@@ -645,6 +644,7 @@ namespace MiniDtu_Pro
             // server URL each time it opens.
             otherSetFrm.ProductionKey.Text = UtilParam.ProductionKey;
             otherSetFrm.productSetCloudKey.Visibility = System.Windows.Visibility.Visible;
+            otherSetFrm.ContainerShow.Visibility = System.Windows.Visibility.Visible;
             otherSetFrm.ProductionServer.Text = HttpServer.baseUrl;
         }
         #region MQTTSSL相关
@@ -686,6 +686,7 @@ namespace MiniDtu_Pro
             otherSetFrm.Owner = this;
             otherSetFrm.Show();
             otherSetFrm.MQTTSSLVerificationMode.Visibility = System.Windows.Visibility.Visible;
+            otherSetFrm.ContainerShow.Visibility = System.Windows.Visibility.Visible;
             // Verification mode maps to indexes as PEER→1 and ALL→2. Anything else, including an
             // empty value, maps to 0. A null mode throws NullReferenceException here because
             // nothing catches it.

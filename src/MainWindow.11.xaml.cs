@@ -63,7 +63,7 @@ namespace MiniDtu_Pro
                 byte[] msg_arr_tmp2 = new byte[msg_arr_tmp.Length];
                 for (int i = 0; i < msg_arr_tmp.Length; i++)
                 {
-                    byte[] msg_arr_tmp3 = Util.StrToHexByte(msg_arr_tmp[i]);
+                    byte[] msg_arr_tmp3 = FormatConvert.StrToHexByte(msg_arr_tmp[i]);
                     msg_arr_tmp2[i] = msg_arr_tmp3[0];
                 }
                 UtilParam.devEntity = (DevEntity)Util.BytesToObject(msg_arr_tmp2);
@@ -169,7 +169,7 @@ namespace MiniDtu_Pro
             {
                 //保存配置.
                 byte[] dataByte = Util.ObjectToBytes(UtilParam.devEntity);
-                string hexStr = Util.ByteToHexStr(dataByte, dataByte.Length);
+                string hexStr = FormatConvert.ByteToHexStr(dataByte, dataByte.Length);
                 string Time = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 #region

@@ -331,12 +331,13 @@ namespace MiniDtu_Pro
                     ApnType.Items.Clear();
                     ApnType.Items.Add(LangEnglish.apn_Type_lang_item0);
                     ApnType.Items.Add(LangEnglish.apn_Type_lang_item1);
+                    ApnType.Items.Add(LangEnglish.apn_Type_lang_item2);
                     ApnType.SelectedIndex = ApnType_bak;
                     apn_IsPrivateNetwork_lang.Content = LangEnglish.apn_IsPrivateNetwork_lang;
                     var ApnIsPrivateNetwork_bak = ApnIsPrivateNetwork.SelectedIndex;
                     ApnIsPrivateNetwork.Items.Clear();
                     ApnIsPrivateNetwork.Items.Add(LangEnglish.apn_IsPrivateNetwork_lang_item0);
-                    ApnIsPrivateNetwork.Items.Add(LangEnglish.apn_IsPrivateNetwork_lang_item0);
+                    ApnIsPrivateNetwork.Items.Add(LangEnglish.apn_IsPrivateNetwork_lang_item1);
                     ApnIsPrivateNetwork.SelectedIndex = ApnIsPrivateNetwork_bak;
 
 
@@ -437,8 +438,10 @@ namespace MiniDtu_Pro
                     Poll_PRECISE_NUM_lang.Content = LangEnglish.Poll_PRECISE_NUM_lang;
                     // Only the ninth precision entry depends on language. The box needs at least
                     // nine items, and this entry reuses the auto polling item-1 text. The
-                    // selection is not saved around this write.
+                    // selection is saved and put back around this write.
+                    var Poll_PRECISE_NUM_bak = Poll_PRECISE_NUM.SelectedIndex;
                     Poll_PRECISE_NUM.Items[8]= LangEnglish.Poll_AutoOptPollingEnabled_item1;
+                    Poll_PRECISE_NUM.SelectedIndex = Poll_PRECISE_NUM_bak;
 
                     Poll_JsonFormat_lang.Content = LangEnglish.Poll_JsonFormat_lang;
                     // Only the first JSON format entry is translated. The selection is kept around
@@ -793,12 +796,13 @@ namespace MiniDtu_Pro
                     ApnType.Items.Clear();
                     ApnType.Items.Add(LangChinese.apn_Type_lang_item0);
                     ApnType.Items.Add(LangChinese.apn_Type_lang_item1);
+                    ApnType.Items.Add(LangChinese.apn_Type_lang_item2);
                     ApnType.SelectedIndex = ApnType_bak;
                     apn_IsPrivateNetwork_lang.Content = LangChinese.apn_IsPrivateNetwork_lang;
                     var ApnIsPrivateNetwork_bak = ApnIsPrivateNetwork.SelectedIndex;
                     ApnIsPrivateNetwork.Items.Clear();
                     ApnIsPrivateNetwork.Items.Add(LangChinese.apn_IsPrivateNetwork_lang_item0);
-                    ApnIsPrivateNetwork.Items.Add(LangChinese.apn_IsPrivateNetwork_lang_item0);
+                    ApnIsPrivateNetwork.Items.Add(LangChinese.apn_IsPrivateNetwork_lang_item1);
                     ApnIsPrivateNetwork.SelectedIndex = ApnIsPrivateNetwork_bak;
 
                     //Other
@@ -888,9 +892,11 @@ namespace MiniDtu_Pro
                     Poll_MinInterval_lang.Content = LangChinese.Poll_MinInterval_lang;
                     Poll_MaxInterval_lang.Content = LangChinese.Poll_MaxInterval_lang;
                     Poll_PRECISE_NUM_lang.Content = LangChinese.Poll_PRECISE_NUM_lang;
-                    // Only the ninth precision entry is switched, with no selection save around
+                    // Only the ninth precision entry is switched, with its selection kept around
                     // it.
+                    var Poll_PRECISE_NUM_bak = Poll_PRECISE_NUM.SelectedIndex;
                     Poll_PRECISE_NUM.Items[8] = LangChinese.Poll_AutoOptPollingEnabled_item1;
+                    Poll_PRECISE_NUM.SelectedIndex = Poll_PRECISE_NUM_bak;
 
                     Poll_JsonFormat_lang.Content = LangChinese.Poll_JsonFormat_lang;
                     var Poll_JsonFormat_bak = Poll_JsonFormat.SelectedIndex;

@@ -90,7 +90,7 @@ namespace MiniDtu_Pro
                 MqttBackupEnable.Click += MqttBackupEnable_Click;
                 MqttBackUpServerIp.TextChanged += MqttBackUpServerIp_TextChanged;
                 MqttBackUpServerPort.TextChanged += MqttBackUpServerPort_TextChanged;
-                MQTTWILLSwitch.Checked += MQTTWILLSwitch_Checked;
+                MQTTWILLSwitch.Click += MQTTWILLSwitch_Checked;
                 MQTTWILLTheme.TextChanged += MQTTWILLTheme_TextChanged;
                 MQTTWILLContent.TextChanged += MQTTWILLContent_TextChanged;
                 MQTTWILLQos.SelectionChanged += MQTTWILLQos_SelectionChanged;
@@ -162,6 +162,10 @@ namespace MiniDtu_Pro
                 locate_Enable.Click += locate_Enable_Click;
 
                 serialPortDataBufferEnable.Click += SerialPortDataBufferEnable_Click;
+                ApnEnable.Click += ApnEnable_Click;
+                SdpEnable.Click += SdpEnable_Click;
+                NetATEnable.Click += NetATEnable_Click;
+                UartATEnable.Click += UartATEnable_Click;
 
                 rstim.TextChanged += rstim_TextChanged;
 
@@ -238,6 +242,54 @@ namespace MiniDtu_Pro
 
 
 
+
+        private void ApnEnable_Click(object sender, RoutedEventArgs e)
+        {
+            if (ApnEnable.IsChecked == true)
+            {
+                UtilParam.devEntity.aPN.enable = "ON";
+            }
+            else
+            {
+                UtilParam.devEntity.aPN.enable = "OFF";
+            }
+        }
+
+        private void SdpEnable_Click(object sender, RoutedEventArgs e)
+        {
+            if (SdpEnable.IsChecked == true)
+            {
+                UtilParam.devEntity.sdpEnable = "ON";
+            }
+            else
+            {
+                UtilParam.devEntity.sdpEnable = "OFF";
+            }
+        }
+
+        private void NetATEnable_Click(object sender, RoutedEventArgs e)
+        {
+            if (NetATEnable.IsChecked == true)
+            {
+                UtilParam.devEntity.netATEnable = "ON";
+            }
+            else
+            {
+                UtilParam.devEntity.netATEnable = "OFF";
+            }
+        }
+
+        private void UartATEnable_Click(object sender, RoutedEventArgs e)
+        {
+            if (UartATEnable.IsChecked == true)
+            {
+                UtilParam.devEntity.uartATEnable = "ON";
+            }
+            else
+            {
+                UtilParam.devEntity.uartATEnable = "OFF";
+            }
+        }
 
         /// <summary>
         /// Same ON/OFF mapping as the buffer switch; an indeterminate state writes OFF.

@@ -2,7 +2,6 @@ using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Entity;
 using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Frm;
-using MiniDtu_Pro.QRCoder;
 using MiniDtu_Pro.Service;
 using MiniDtu_Pro.Tool;
 using MiniDtu_Pro.View;
@@ -327,7 +326,7 @@ namespace MiniDtu_Pro
                 byte[] out_col10_byte = new byte[strtmp.Length];
                 for (int i = 0; i < strtmp.Length; i++)
                 {
-                    byte[] temp_b = Util.StrToHexByte(strtmp[i]);
+                    byte[] temp_b = FormatConvert.StrToHexByte(strtmp[i]);
                     out_col10_byte[i] = temp_b[0];
                 }
 
@@ -540,7 +539,7 @@ namespace MiniDtu_Pro
 
                 string save_Path_oba = UtilParam.Local_Connection_Information_Folder + @"\" + UtilParam.Local_Connection_Information_OB_Folder_URL;
                 byte[] temp_array = Util.ObjectToBytes(UtilParam.saveSet);
-                string temp_array_byteStr = Util.ByteToHexStr(temp_array, temp_array.Length);
+                string temp_array_byteStr = FormatConvert.ByteToHexStr(temp_array, temp_array.Length);
 
                 if (!File.Exists(save_Path_oba))
                 {
@@ -596,7 +595,7 @@ namespace MiniDtu_Pro
                     {
                         viewModel.ConSerialViewE.ComPort.Add(ports[i]);
                     }
-                    if (ports.Length > 1)
+                    if (ports.Length > 0)
                     {
                         viewModel.ConSerialViewE.SelectedComPort = 0;
                     }

@@ -1,12 +1,7 @@
 using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Entity;
-using MiniDtu_Pro.Entity.Data;
 using MiniDtu_Pro.Entity.Lang;
-using MiniDtu_Pro.Entity.Net;
-using MiniDtu_Pro.Entity.Net.Nes;
-using MiniDtu_Pro.Entity.Net.Spec;
 using MiniDtu_Pro.Enum;
-using MiniDtu_Pro.Handler;
 using MiniDtu_Pro.Service;
 using MiniDtu_Pro.Tool;
 using MiniDtu_Pro.View;

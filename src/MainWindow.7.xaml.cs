@@ -7,23 +7,18 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Frm;
-using MiniDtu_Pro.Other;
 using MiniDtu_Pro.Service;
-using MiniDtu_Pro.Tools;
 using System.Collections.Generic;
 using MiniDtu_Pro.Enum;
-using MiniDtu_Pro.Factory;
 using System.Windows.Controls.Primitives;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
-using MiniDtu_Pro.Resources;
 using System.Windows.Media.TextFormatting;
 using MiniDtu_Pro.Entity;
 using MiniDtu_Pro.Entity.Lang;
 using System.Xml.Linq;
 using System.Net.NetworkInformation;
-using MiniDtu_Pro.Ctr;
 
 namespace MiniDtu_Pro
 {
@@ -133,7 +128,7 @@ namespace MiniDtu_Pro
 
         /// <summary>
         /// The mode is reset to ORDER first, so index 0 and any unexpected index both end up as
-        /// ORDER. The entity stores the enum's name as a string.
+        /// ORDER. The entity stores the mode's number as a string ("0", "1", "2").
         /// </summary>
         private void sim_use_mode_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -347,21 +342,14 @@ namespace MiniDtu_Pro
 
             MQTT_SUB_CTR.Visibility = Visibility.Visible;
 
-            // Each control is reset to its default before the stored value is applied. A value
-            // left over from another channel therefore never stays on screen when the stored value
-            // is missing or unrecognized.
+            // Each control is set straight to the stored value, with no reset first: a reset
+            // would fire the control's handler and overwrite the stored value.
             MQTTSUB1Switch.IsChecked = false;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[0].enable.Equals("ON"))
             {
                 MQTTSUB1Switch.IsChecked = true;
             }
-            MQTTSUB1Theme.Text = "";
-            // An empty topic leaves the box blank, since the box was cleared just before.
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[0].theme.Equals(""))
-            {
-                MQTTSUB1Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[0].theme;
-            }
-            MQTTSUB1Qos.SelectedIndex = 0;
+            MQTTSUB1Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[0].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[0].qos.Equals("1"))
             {
                 MQTTSUB1Qos.SelectedIndex = 1;
@@ -370,18 +358,17 @@ namespace MiniDtu_Pro
             {
                 MQTTSUB1Qos.SelectedIndex = 2;
             }
+            else
+            {
+                MQTTSUB1Qos.SelectedIndex = 0;
+            }
 
             MQTTSUB2Switch.IsChecked = false;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[1].enable.Equals("ON"))
             {
                 MQTTSUB2Switch.IsChecked = true;
             }
-            MQTTSUB2Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[1].theme.Equals(""))
-            {
-                MQTTSUB2Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[1].theme;
-            }
-            MQTTSUB2Qos.SelectedIndex = 0;
+            MQTTSUB2Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[1].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[1].qos.Equals("1"))
             {
                 MQTTSUB2Qos.SelectedIndex = 1;
@@ -390,18 +377,17 @@ namespace MiniDtu_Pro
             {
                 MQTTSUB2Qos.SelectedIndex = 2;
             }
+            else
+            {
+                MQTTSUB2Qos.SelectedIndex = 0;
+            }
 
             MQTTSUB3Switch.IsChecked = false;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[2].enable.Equals("ON"))
             {
                 MQTTSUB3Switch.IsChecked = true;
             }
-            MQTTSUB3Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[2].theme.Equals(""))
-            {
-                MQTTSUB3Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[2].theme;
-            }
-            MQTTSUB3Qos.SelectedIndex = 0;
+            MQTTSUB3Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[2].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[2].qos.Equals("1"))
             {
                 MQTTSUB3Qos.SelectedIndex = 1;
@@ -410,18 +396,17 @@ namespace MiniDtu_Pro
             {
                 MQTTSUB3Qos.SelectedIndex = 2;
             }
+            else
+            {
+                MQTTSUB3Qos.SelectedIndex = 0;
+            }
 
             MQTTSUB4Switch.IsChecked = false;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].enable.Equals("ON"))
             {
                 MQTTSUB4Switch.IsChecked = true;
             }
-            MQTTSUB4Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].theme.Equals(""))
-            {
-                MQTTSUB4Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].theme;
-            }
-            MQTTSUB4Qos.SelectedIndex = 0;
+            MQTTSUB4Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].qos.Equals("1"))
             {
                 MQTTSUB4Qos.SelectedIndex = 1;
@@ -429,6 +414,10 @@ namespace MiniDtu_Pro
             else if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTSUBTP_arr[3].qos.Equals("2"))
             {
                 MQTTSUB4Qos.SelectedIndex = 2;
+            }
+            else
+            {
+                MQTTSUB4Qos.SelectedIndex = 0;
             }
 
             // The content is set only after all four topic rows are filled. The title and size
@@ -456,19 +445,14 @@ namespace MiniDtu_Pro
             MainService.ctr_show();
             MQTT_PUB_CTR.Visibility = Visibility.Visible;
 
-            // The same reset-then-apply pattern as the subscribe panel, with an extra retain
-            // selector for each publish topic.
+            // The same pattern as the subscribe panel, with an extra retain selector for each
+            // publish topic.
             MQTTPUB1Switch.IsChecked = false;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].enable.Equals("ON"))
             {
                 MQTTPUB1Switch.IsChecked = true;
             }
-            MQTTPUB1Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].theme.Equals(""))
-            {
-                MQTTPUB1Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].theme;
-            }
-            MQTTPUB1Qos.SelectedIndex = 0;
+            MQTTPUB1Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].qos.Equals("1"))
             {
                 MQTTPUB1Qos.SelectedIndex = 1;
@@ -477,11 +461,18 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB1Qos.SelectedIndex = 2;
             }
-            MQTTPUB1Reserve.SelectedIndex = 0;
+            else
+            {
+                MQTTPUB1Qos.SelectedIndex = 0;
+            }
             // Retain for a publish topic counts as on only for the string "1".
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[0].resv.Equals("1"))
             {
                 MQTTPUB1Reserve.SelectedIndex = 1;
+            }
+            else
+            {
+                MQTTPUB1Reserve.SelectedIndex = 0;
             }
 
             MQTTPUB2Switch.IsChecked = false;
@@ -489,12 +480,7 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB2Switch.IsChecked = true;
             }
-            MQTTPUB2Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[1].theme.Equals(""))
-            {
-                MQTTPUB2Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[1].theme;
-            }
-            MQTTPUB2Qos.SelectedIndex = 0;
+            MQTTPUB2Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[1].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[1].qos.Equals("1"))
             {
                 MQTTPUB2Qos.SelectedIndex = 1;
@@ -503,10 +489,17 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB2Qos.SelectedIndex = 2;
             }
-            MQTTPUB2Reserve.SelectedIndex = 0;
+            else
+            {
+                MQTTPUB2Qos.SelectedIndex = 0;
+            }
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[1].resv.Equals("1"))
             {
                 MQTTPUB2Reserve.SelectedIndex = 1;
+            }
+            else
+            {
+                MQTTPUB2Reserve.SelectedIndex = 0;
             }
 
             MQTTPUB3Switch.IsChecked = false;
@@ -514,12 +507,7 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB3Switch.IsChecked = true;
             }
-            MQTTPUB3Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[2].theme.Equals(""))
-            {
-                MQTTPUB3Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[2].theme;
-            }
-            MQTTPUB3Qos.SelectedIndex = 0;
+            MQTTPUB3Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[2].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[2].qos.Equals("1"))
             {
                 MQTTPUB3Qos.SelectedIndex = 1;
@@ -528,10 +516,17 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB3Qos.SelectedIndex = 2;
             }
-            MQTTPUB3Reserve.SelectedIndex = 0;
+            else
+            {
+                MQTTPUB3Qos.SelectedIndex = 0;
+            }
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[2].resv.Equals("1"))
             {
                 MQTTPUB3Reserve.SelectedIndex = 1;
+            }
+            else
+            {
+                MQTTPUB3Reserve.SelectedIndex = 0;
             }
 
             MQTTPUB4Switch.IsChecked = false;
@@ -539,12 +534,7 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB4Switch.IsChecked = true;
             }
-            MQTTPUB4Theme.Text = "";
-            if (!UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[3].theme.Equals(""))
-            {
-                MQTTPUB4Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[3].theme;
-            }
-            MQTTPUB4Qos.SelectedIndex = 0;
+            MQTTPUB4Theme.Text = UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[3].theme;
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[3].qos.Equals("1"))
             {
                 MQTTPUB4Qos.SelectedIndex = 1;
@@ -553,10 +543,17 @@ namespace MiniDtu_Pro
             {
                 MQTTPUB4Qos.SelectedIndex = 2;
             }
-            MQTTPUB4Reserve.SelectedIndex = 0;
+            else
+            {
+                MQTTPUB4Qos.SelectedIndex = 0;
+            }
             if (UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].mqttEntity.MQTTPUBTP_arr[3].resv.Equals("1"))
             {
                 MQTTPUB4Reserve.SelectedIndex = 1;
+            }
+            else
+            {
+                MQTTPUB4Reserve.SelectedIndex = 0;
             }
 
             for (int k = 0; k < 2; k++)

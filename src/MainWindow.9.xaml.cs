@@ -1,9 +1,7 @@
-using MiniDtu_Pro.Build;
 using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Entity;
 using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Frm;
-using MiniDtu_Pro.Model;
 using MiniDtu_Pro.Service;
 using MiniDtu_Pro.Tool;
 using MiniDtu_Pro.View;

@@ -18,9 +18,7 @@ using System.IO.Ports;
 using System.Windows.Threading;
 using Brushes = System.Windows.Media.Brushes;
 using System.Windows.Media.Animation;
-using MiniDtu_Pro.Protocol;
 using System.Windows.Media.Effects;
-using MiniDtu_Pro.Service.Tcp;
 using System.Collections.Concurrent;
 using ZXing;
 

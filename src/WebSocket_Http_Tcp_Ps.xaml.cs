@@ -1,6 +1,5 @@
 using System.Windows;
 using MiniDtu_Pro.Common;
-using MiniDtu_Pro.Model;
 
 namespace MiniDtu_Pro
 {
@@ -83,7 +82,7 @@ namespace MiniDtu_Pro
 
         private void HttpHBackUpServerPort_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-            UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].httpEntity.port = HttpHBackUpServerPort.Text;
+            UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].httpEntity.backUpPort = HttpHBackUpServerPort.Text;
         }
         #endregion
 

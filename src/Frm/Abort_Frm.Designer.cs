@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MiniDtu_Pro.Common;
-using static System.Windows.Interop.SystemFonts;
 
 namespace MiniDtu_Pro.Frm
 {

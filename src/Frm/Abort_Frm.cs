@@ -1,9 +1,7 @@
 using MiniDtu_Pro.Common;
-using MiniDTU_Pro_2024;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static System.Windows.Interop.SystemFonts;
 using Brushes = System.Drawing.Brushes;
 using Color = System.Drawing.Color;
 

@@ -391,7 +391,7 @@ namespace MiniDtu_Pro.Frm
                                             UtilParam.serialOperateService.Serial.BaudRate = UtilParam.UpgBaudrate;
                                             string dts_resp = "";
                                             Boolean fbs = false;
-                                            fbs = MainService.writeAT("begin", out dts_resp, "begin", 600);
+                                            fbs = MainService.writeAT("begin", ref dts_resp, "begin", 600);
                                             UtilParam.serialOperateService.Serial.BaudRate = ConBaud;
 
                                             if (fbs)
@@ -446,7 +446,7 @@ namespace MiniDtu_Pro.Frm
                                         Boolean fbs = false;
                                         // The result of "begin" is not checked on this path. Step
                                         // B follows whether or not the device answered.
-                                        fbs = MainService.writeAT("begin", out dts_resp, "begin", 600);
+                                        fbs = MainService.writeAT("begin", ref dts_resp, "begin", 600);
                                         UtilParam.serialOperateService.Serial.BaudRate = ConBaud;
                                         step = STEP_CFG_B_UPDATE;
                                         //进入升级模式
@@ -459,7 +459,7 @@ namespace MiniDtu_Pro.Frm
                                     UtilParam.serialOperateService.Serial.BaudRate = UtilParam.UpgBaudrate;
                                     string dts_resp = "";
                                     Boolean fbs = false;
-                                    fbs = MainService.writeAT("begin", out dts_resp, "begin", 600);
+                                    fbs = MainService.writeAT("begin", ref dts_resp, "begin", 600);
                                     UtilParam.serialOperateService.Serial.BaudRate = ConBaud;
 
                                     step = STEP_CFG_B_UPDATE;
@@ -775,7 +775,7 @@ namespace MiniDtu_Pro.Frm
                                     Boolean fbs_do = false;
                                     // The factory reset reply is not waited on or checked. The
                                     // success message is shown either way.
-                                    fbs_do = MainService.writeAT("AT+CLEAR\r\n", out dts_resp, "", 0);
+                                    fbs_do = MainService.writeAT("AT+CLEAR\r\n", ref dts_resp, "", 0);
                                 }
                                 this.Dispatcher.Invoke(new Action(() =>
                                 {

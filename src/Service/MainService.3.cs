@@ -2,7 +2,6 @@ using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Entity;
 using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Tool;
-using MiniDtu_Pro.Views;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,10 +10,6 @@ namespace MiniDtu_Pro.Service
 {
     partial class MainService
     {
-        //****************************************************//
-        //**************** Main windows reference ************//
-        //****************************************************//
-        public static MainWindow mainWindow_;
 
 
         /// <summary>

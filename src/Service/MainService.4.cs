@@ -164,6 +164,10 @@ namespace MiniDtu_Pro.Service
                                             mainWindow_.HttpBackUpConType.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.backUptype;
                                             mainWindow_.HttpBackUpTargetPort.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.backUpport;
                                             mainWindow_.HttpBackUpTargetAddr.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.backUpserverIp;
+                                            mainWindow_.HttpKLEnable.IsChecked = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.KLEnable.Equals("ON");
+                                            mainWindow_.HttpKLIdleTimeInSeconds.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.KLIdleTimeInSeconds;
+                                            mainWindow_.HttpKLSendInterval.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.KLSendInterval;
+                                            mainWindow_.HttpKLSendCount.Text = UtilParam.devEntity.channelEntityArr[channel_index].tcpEntity.KLSendCount;
                                         }
                                         catch (Exception ex)
                                         {
@@ -421,6 +425,7 @@ namespace MiniDtu_Pro.Service
                                         try
                                         {
                                             mainWindow_.HttpHBackUpServerIp.Text = UtilParam.devEntity.channelEntityArr[channel_index].httpEntity.backUpServerIp;
+                                            mainWindow_.HttpHBackUpServerPort.Text = UtilParam.devEntity.channelEntityArr[channel_index].httpEntity.backUpPort;
                                         }
                                         catch (Exception ex)
                                         {

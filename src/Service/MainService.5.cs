@@ -13,7 +13,6 @@ namespace MiniDtu_Pro.Service
     internal partial class MainService
     {
 
-        public static MainWindow mainWindow_;
 
         /// <summary>
         /// This sets the mode selector from the stored channel settings without sending anything to

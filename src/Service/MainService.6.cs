@@ -9,11 +9,6 @@ namespace MiniDtu_Pro.Service
 {
     partial class MainService
     {
-        /// <summary>
-        /// Must be assigned before SetParameterValues runs, since every step below reads controls
-        /// and the view model through it.
-        /// </summary>
-        public static MainWindow mainWindow_ = null;
 
         /// <summary>
         /// 参数赋予

@@ -8,11 +8,6 @@ namespace MiniDtu_Pro.Service
 {
     partial class MainService
     {
-        /// <summary>
-        /// Must be set before setConStatus is called. Every step dereferences it, and a null here
-        /// ends up in the outer catch with nothing updated.
-        /// </summary>
-        public static MainWindow mainWindow_;
 
         /// <summary>
         /// Refreshes the connection indicators for the channel chosen in ChannelSelection. It may

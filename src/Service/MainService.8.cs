@@ -1,13 +1,8 @@
-using SOLRENO.Upgrade;
-using MiniDtu_Pro.Class.Handler;
 using MiniDtu_Pro.Common;
-using MiniDtu_Pro.Dialog;
 using MiniDtu_Pro.Entity;
 using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Frm;
-using MiniDtu_Pro.Page;
 using MiniDtu_Pro.Tool;
-using MiniDTU_Pro_2024;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,7 +26,6 @@ namespace MiniDtu_Pro.Service
 {
     internal partial class MainService
     {
-        public static MainWindow mainWindow_;
         public static int start_socket_index = 0;
         public static int end_socket_index = 0;
 

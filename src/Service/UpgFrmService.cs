@@ -1,10 +1,6 @@
-using SOLRENO.Upgrade;
-using SOLRENO.Upgrade.Bean;
 using MiniDtu_Pro.Common;
-using MiniDtu_Pro.Dialog;
 using MiniDtu_Pro.Frm;
 using MiniDtu_Pro.Tool;
-using MiniDTU_Pro_2024;
 using System.IO.Ports;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using MiniDtu_Pro.Entity.Debug;
-using MiniDtu_Pro.Tools;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
