@@ -665,10 +665,10 @@ namespace MiniDtu_Pro.Service
 			item.back_len = 0;
 			item.KeyInstruction = "HEART";
 			UtilParam.ReadATOrderList.Add(item);
-			// This is a fixed literal and is not taken from num. At this point num is 39, the
-			// index APN is about to receive, and HEART holds 38. If entries are added or removed
-			// earlier in the list, this value does not follow them and must be updated by hand.
-			MainService.end_socket_index = 37;
+			// HEART, the last per-channel query, holds 38; num is 39 here, the index APN is about
+			// to receive. This is a fixed literal and is not taken from num: if entries are added
+			// or removed earlier in the list, it must be updated by hand.
+			MainService.end_socket_index = 38;
 			// APN and every entry after it lie past end_socket_index.
 			item = new Entity.ATOrder
 			{
