@@ -651,6 +651,7 @@ namespace MiniDtu_Pro
             SubShow_parent.Children.Remove(this.APN_CTR);
             otherSetFrm.ContainerShow.Children.Remove(this.APN_CTR);
             otherSetFrm.ContainerShow.Children.Add(this.APN_CTR);
+            this.APN_CTR.Visibility = Visibility.Visible;
             otherSetFrm.ContainerShow.Visibility = Visibility.Visible;
         }
 

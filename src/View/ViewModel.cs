@@ -1,5 +1,6 @@
 using MiniDtu_Pro.Common;
 using MiniDtu_Pro.Entity.ConEntity;
+using MiniDtu_Pro.Entity.Lang;
 using MiniDtu_Pro.Tool;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -33,7 +34,7 @@ namespace MiniDtu_Pro.View
     {
         private string statusText = "";
         private Brush statusTextForeground = Brushes.Black;
-        private string title = "";
+        private string title = LangChinese.title + " " + UtilParam.ver;
         private string groupBackground = "white";
         private string model = "";
         private string bootVer = "";
