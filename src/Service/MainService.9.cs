@@ -136,6 +136,7 @@ namespace MiniDtu_Pro.Service
                 case "UARTFT": return Bind(dev.uart, "uartft");
                 case "TCP": return Bind(c.tcpEntity, "type", "serverIp", "port");
                 case "TCPBK": return Bind(c.tcpEntity, "backUpEnable", "backUptype", "backUpserverIp", "backUpport");
+                //心跳包参数: TCP保活(开关,空闲时间,发送间隔,发送次数); 心跳包本身是 HEARTEN..HEARTSORT
                 case "HEART": return Bind(c.tcpEntity, "KLEnable", "KLIdleTimeInSeconds", "KLSendInterval", "KLSendCount");
                 case "HTPTP": return Bind(c.httpEntity, "method", "URL");
                 case "HTPHD": return Bind(c.httpEntity, "head");
@@ -367,7 +368,7 @@ namespace MiniDtu_Pro.Service
                 if (!c.enable.Equals("ON")) continue;
                 if (c.con_type.Equals("WEBSOCKET") && c.webSocketEntity.backups_server_enable.Equals("ON") && c.webSocketEntity.backups_server_url.Equals("")) return 127;
                 MqttEntity m = c.mqttEntity;
-                if (!c.con_type.Equals("MQTT") || !m.MQTTSSLEN.Equals("ON") || m.MQTTSSLCRTVerificationMode.Equals("NONE")) continue;
+                if (!c.con_type.Equals("MQTT") || !m.MQTTSSLEN.Equals("ON") || !(m.MQTTSSLCRTVerificationMode.Equals("PEER") || m.MQTTSSLCRTVerificationMode.Equals("ALL"))) continue;
                 int err = CertCheck(m.MQTTSSLCRTCACert, 83, 84);
                 if (err == 0 && m.MQTTSSLCRTVerificationMode.Equals("ALL"))
                 {

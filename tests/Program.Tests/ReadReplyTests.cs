@@ -63,6 +63,9 @@ public class ReadReplyTests
         Assert.True(MainService.SetEntityFromReply(dev, 1, "HTPHD", Reply("AT+HTPHD?", "+HTPHD:Accept:*/*,gzip\\r\\n")));
         Assert.True(MainService.SetEntityFromReply(dev, 1, "MQTTWILL", Reply("AT+MQTTWILL?", "+MQTTWILL:ON,1,2,dtu/will,{\"a\":1,\"b\":2}")));
         Assert.True(MainService.SetEntityFromReply(dev, 1, "WEBSOCKET", Reply("AT+WEBSOCKET?", "+WEBSOCKET:TXT,ON,ws://a/b,ws://c/d")));
+        Assert.True(MainService.SetEntityFromReply(dev, 1, "REGTP", Reply("AT+REGTP?", "+REGTP:USER")));
+        Assert.True(MainService.SetEntityFromReply(dev, 1, "REGDT", Reply("AT+REGDT?", "+REGDT:HEX(0A0B)")));
+        Assert.True(MainService.SetEntityFromReply(dev, 1, "HEARTSORT", Reply("AT+HEARTSORT?", "+HEARTSORT:LBS")));
 
         ChannelEntity b = dev.channelEntityArr[1];
         Assert.Equal(new[] { "ON", "MQTT", "OFF" }, new[] { b.enable, b.con_type, b.send_info_enable });
@@ -74,6 +77,7 @@ public class ReadReplyTests
         Assert.Equal("{\"a\":1,\"b\":2}", b.mqttEntity.MQTTWILL.content);
         Assert.Equal(new[] { "ON", "1", "2", "dtu/will" }, new[] { b.mqttEntity.MQTTWILL.enable, b.mqttEntity.MQTTWILL.isResv, b.mqttEntity.MQTTWILL.qos, b.mqttEntity.MQTTWILL.theme });
         Assert.Equal(new[] { "TXT", "ON", "ws://a/b", "ws://c/d" }, new[] { b.webSocketEntity.pack_type, b.webSocketEntity.backups_server_enable, b.webSocketEntity.main_server_url, b.webSocketEntity.backups_server_url });
+        Assert.Equal(new[] { "USER", "HEX(0A0B)", "LBS" }, new[] { b.registerPackEntity.contentType, b.registerPackEntity.custInfo, b.jumpPackEntity.data_type });
         Assert.Equal("", dev.channelEntityArr[0].tcpEntity.serverIp);
     }
 
