@@ -152,8 +152,8 @@ namespace MiniDtu_Pro.Service
                                     }
                                     // The backup type is written as text rather than by index, so
                                     // the combo box has to accept a text value that matches the
-                                    // stored string. The three values share one try, so an early
-                                    // failure leaves the later ones unwritten.
+                                    // stored string. The backup and keep-alive values share one try,
+                                    // so an early failure leaves the later ones unwritten.
                                     mainWindow_.Dispatcher.Invoke(new Action(() =>
                                     {
                                         try
@@ -418,8 +418,8 @@ namespace MiniDtu_Pro.Service
                                             }
                                         }));
                                     }
-                                    // The backup IP is written even when backup is off, so the box
-                                    // always shows this channel's stored value.
+                                    // The backup IP and port are written even when backup is off, so
+                                    // the boxes always show this channel's stored values.
                                     mainWindow_.Dispatcher.Invoke(new Action(() =>
                                     {
                                         try
