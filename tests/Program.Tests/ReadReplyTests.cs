@@ -5,16 +5,8 @@ using MiniDtu_Pro.Service;
 using System.Linq;
 using Xunit;
 
-public class ReadReplyTests
+public class ReadReplyTests : ReadListTestBase
 {
-    public ReadReplyTests()
-    {
-        UtilParam.lang = "cn";
-        if (UtilParam.ReadATOrderList.Count == 0)
-        {
-            MainService.pack_ReadAT();
-        }
-    }
 
     static string Reply(string query, params string[] lines)
     {

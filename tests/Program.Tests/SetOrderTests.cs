@@ -9,16 +9,8 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-public class SetOrderTests
+public class SetOrderTests : ReadListTestBase
 {
-    public SetOrderTests()
-    {
-        UtilParam.lang = "cn";
-        if (UtilParam.ReadATOrderList.Count == 0)
-        {
-            MainService.pack_ReadAT();
-        }
-    }
 
     /// <summary>A configuration as the window leaves it after default_set and some edits.</summary>
     static DevEntity Configured()
