@@ -7,7 +7,6 @@ using Xunit;
 
 public class ReadReplyTests : ReadListTestBase
 {
-
     static string Reply(string query, params string[] lines)
     {
         return query + "\r\n\r\n" + string.Join("\r\n", lines) + "\r\n\r\nOK\r\n";

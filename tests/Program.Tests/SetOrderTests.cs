@@ -11,7 +11,6 @@ using Xunit;
 
 public class SetOrderTests : ReadListTestBase
 {
-
     /// <summary>A configuration as the window leaves it after default_set and some edits.</summary>
     static DevEntity Configured()
     {
