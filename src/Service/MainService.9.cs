@@ -607,10 +607,15 @@ namespace MiniDtu_Pro.Service
                     string letter = channelOrder[ch].Substring(7);
                     mainWindow_.write_lb_status(LangText(349) + letter + LangText(350) + "...", Colors.Gray);
                     string back_str = "";
-                    ok = changeChannel("AT+" + channelOrder[ch], ref back_str) && SetEntityFromReply(dev, ch, channelOrder[ch], back_str);
-                    if (!ok)
+                    if (!changeChannel("AT+" + channelOrder[ch], ref back_str))
+                    {
+                        mainWindow_.write_lb_status(LangText(349) + letter + LangText(350) + LangText(344), Colors.Red);
+                        ok = false;
+                    }
+                    else if (!SetEntityFromReply(dev, ch, channelOrder[ch], back_str))
                     {
                         mainWindow_.write_lb_status(LangText(349) + letter + LangText(350) + LangText(359), Colors.Red);
+                        ok = false;
                     }
                     for (int i = start_socket_index; i <= end_socket_index && ok; i++)
                     {
