@@ -120,7 +120,7 @@ namespace MiniDtu_Pro
                     return false;
                 }
                 UIUtil.AddDebugText(texts[1] + MainService.LangText(223), Brushes.Blue);
-                Dispatcher.Invoke(new Action(() => { progressBarSetShow.Value = Math.Min(100, (i + 1) * 100 / Math.Max(orders.Count, UtilParam.setATQty)); }));
+                MainService.setProgress(i + 1, Math.Max(orders.Count, UtilParam.setATQty));
             }
             return true;
         }

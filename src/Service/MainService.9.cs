@@ -492,7 +492,8 @@ namespace MiniDtu_Pro.Service
             return new[] { texts[0] > 0 ? LangText(texts[0]) : name + "...", name, fail };
         }
 
-        static void setProgress(int count, int total)
+        //进度条: count / total, 最多100
+        public static void setProgress(int count, int total)
         {
             mainWindow_.Dispatcher.Invoke(new Action(() =>
             {
