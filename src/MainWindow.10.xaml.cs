@@ -622,6 +622,7 @@ namespace MiniDtu_Pro
         private void SetProKey_Click(object sender, RoutedEventArgs e)
         {
             otherSetFrm.ctrTypeEnum = OtherSetFrmCtrTypeEnum.productSetCloudKey;
+            MainService.ctr_show();
             otherSetFrm.setCtrHide();
             otherSetFrm.Hide();
             otherSetFrm.setTitle("设置上传云相关");
@@ -657,6 +658,7 @@ namespace MiniDtu_Pro
                 return;
             }
             otherSetFrm.ctrTypeEnum = OtherSetFrmCtrTypeEnum.MQTTSSLVerificationMode;
+            MainService.ctr_show();
             otherSetFrm.setCtrHide();
             otherSetFrm.Hide();
             if (UtilParam.lang.Equals("en"))

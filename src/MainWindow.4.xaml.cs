@@ -375,6 +375,7 @@ namespace MiniDtu_Pro
                                 viewModel.StatusText = LangChinese.lang_ui_param7;
                             }
                             viewModel.StatusTextForeground = new SolidColorBrush(Color.FromRgb(255, 0, 0));
+                            btn_con.IsEnabled = true;
                         }
                         catch (Exception e) { }
                     }));
@@ -407,6 +408,7 @@ namespace MiniDtu_Pro
                                         viewModel.StatusText = LangChinese.lang_ui_param8;
                                     }
                                     viewModel.StatusTextForeground = new SolidColorBrush(Color.FromRgb(255, 0, 0));
+                                    btn_con.IsEnabled = true;
                                 }
                                 catch (Exception e) { }
                             }));
@@ -429,6 +431,7 @@ namespace MiniDtu_Pro
                                     viewModel.StatusText = LangChinese.lang_ui_param9;
                                 }
                                 viewModel.StatusTextForeground = new SolidColorBrush(Color.FromRgb(255, 0, 0));
+                                btn_con.IsEnabled = true;
                             }
                             catch (Exception e2) { }
                         }));

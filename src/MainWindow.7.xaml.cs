@@ -607,6 +607,7 @@ namespace MiniDtu_Pro
 
             setChildFrmHide();
 
+            MainService.ctr_show();
             // setCtrHide clears the pop-up's earlier content before ContainerShow is chosen as the
             // mode for this panel.
             otherSetFrm.setCtrHide();
@@ -713,6 +714,7 @@ namespace MiniDtu_Pro
 
                 setChildFrmHide();
 
+                MainService.ctr_show();
                 otherSetFrm.setCtrHide();
                 otherSetFrm.ctrTypeEnum = OtherSetFrmCtrTypeEnum.ContainerShow;
                 otherSetFrm.Hide();
