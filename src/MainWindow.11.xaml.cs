@@ -167,7 +167,9 @@ namespace MiniDtu_Pro
         {
             try
             {
-                //保存配置.
+                //保存配置(窗口中的串口设置与轮询列表一并写入).
+                MainService.SetUartFromView(UtilParam.devEntity.uart, viewModel.DevConSerialView);
+                MainService.SetPollChildren(UtilParam.devEntity.poll, UtilParam.pollChildrenCur);
                 byte[] dataByte = Util.ObjectToBytes(UtilParam.devEntity);
                 string hexStr = FormatConvert.ByteToHexStr(dataByte, dataByte.Length);
                 string Time = DateTime.Now.ToString("yyyyMMddHHmmss");

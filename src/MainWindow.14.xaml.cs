@@ -53,6 +53,11 @@ namespace MiniDtu_Pro
                         break;
                     case 4:
                         string location = MainService.LocationFromReply(back_str);
+                        if (location.Equals(""))
+                        {
+                            write_lb_status(atOrder.info_str + MainService.LangText(222), Colors.Red);
+                            return;
+                        }
                         Dispatcher.Invoke(new Action(() => { gps.Text = location; }));
                         break;
                     case 5:

@@ -78,7 +78,6 @@ namespace MiniDtu_Pro.Service
             { "POLLREPLAY", new[] { 0, 190, 185 } }, { "POLLITEMREPLAY", new[] { 0, 191, 192 } }, { "LOCATION", new[] { 195, 196, 197 } },
             { "SIMSWITCH", new[] { 198, 199, 200 } }, { "CACHE", new[] { 201, 202, 203 } }, { "PMCONF1", new[] { 207, 208, 209 } },
             { "PMCONF2", new[] { 0, 213, 214 } }, { "PMMODE", new[] { 215, 216, 217 } }, { "RSTIM", new[] { 218, 219, 220 } },
-            { "SSLCRT", new[] { 0, 86, 85 } },
         };
 
         /// <summary>
@@ -253,8 +252,24 @@ namespace MiniDtu_Pro.Service
                 {
                     fields[i].Set(values[i]);
                 }
+                ATField hex = HexFlag(dev, channel, key);
+                if (hex != null)
+                {
+                    hex.Set(rest.Contains("HEX(") + "");
+                }
             }
             return true;
+        }
+
+        /// <summary>
+        /// The isHex flag of the register (REGDT) or heartbeat (HEARTDT) data, whose hex form the
+        /// device takes and gives as HEX(...); null for any other setting.
+        /// </summary>
+        static ATField HexFlag(DevEntity dev, int channel, string key)
+        {
+            ChannelEntity c = dev.channelEntityArr[Math.Max(channel, 0)];
+            object owner = key.Equals("REGDT") ? (object)c.registerPackEntity : key.Equals("HEARTDT") ? c.jumpPackEntity : null;
+            return owner == null ? null : new ATField { owner = owner, name = "isHex" };
         }
 
         /// <summary>
@@ -383,7 +398,13 @@ namespace MiniDtu_Pro.Service
 
         static string[] Values(DevEntity dev, int channel, string key, int slot)
         {
-            return ATFields(dev, channel, key, slot).Select(f => f.Get().Replace("\r", "").Replace("\n", "")).ToArray();
+            string[] values = ATFields(dev, channel, key, slot).Select(f => f.Get().Replace("\r", "").Replace("\n", "")).ToArray();
+            ATField hex = HexFlag(dev, channel, key);
+            if (hex != null && hex.Get().Equals("True") && !values[0].Contains("HEX("))
+            {
+                values[0] = "HEX(" + values[0] + ")";
+            }
+            return values;
         }
 
         static ATOrder SetOrder(string key, int slot, string[] values)
@@ -415,7 +436,7 @@ namespace MiniDtu_Pro.Service
         {
             MqttEntity m = dev.channelEntityArr[channel].mqttEntity;
             MqttEntity r = record.channelEntityArr[channel].mqttEntity;
-            if (!dev.channelEntityArr[channel].con_type.Equals("MQTT") || !m.MQTTSSLEN.Equals("ON")) return;
+            if (!dev.channelEntityArr[channel].enable.Equals("ON") || !dev.channelEntityArr[channel].con_type.Equals("MQTT") || !m.MQTTSSLEN.Equals("ON")) return;
             string[] paths = { m.MQTTSSLCRTCACert, m.MQTTSSLCRTClientCert, m.MQTTSSLCRTSecretKey, m.MQTTSSLCRTPassword };
             string[] recordPaths = { r.MQTTSSLCRTCACert, r.MQTTSSLCRTClientCert, r.MQTTSSLCRTSecretKey, r.MQTTSSLCRTPassword };
             int count = m.MQTTSSLCRTVerificationMode.Equals("ALL") ? 4 : m.MQTTSSLCRTVerificationMode.Equals("PEER") ? 1 : 0;
@@ -477,6 +498,12 @@ namespace MiniDtu_Pro.Service
             }
             ATOrder read = UtilParam.ReadATOrderList.FirstOrDefault(o => o.KeyInstruction.Equals(key));
             int[] texts = setTexts.ContainsKey(key) ? setTexts[key] : new[] { 0, 0, 0 };
+            if (key.Equals("SSLCRT"))
+            {
+                //AT+SSLCRT=类型,...: 类型 0-3 的名称 86/90/94/98, 失败 85/89/93/97
+                int kind = order.order_str["AT+SSLCRT=".Length] - '0';
+                texts = new[] { 0, 86 + 4 * kind, 85 + 4 * kind };
+            }
             string name = texts[1] > 0 ? LangText(texts[1]) : (read != null ? read.info_str : key);
             string fail = texts[2] > 0 ? LangText(texts[2]) : name + " " + LangText(222);
             if (order.index > 0 && key.StartsWith("POLL"))

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Net;
@@ -13,12 +14,19 @@ namespace MiniDtu_Pro.Tool
     class Util
     {
         /// <summary>
-        /// Waits about one millisecond per unit: the receive loops count their timeouts in these
-        /// steps, so delayUs(1) in a loop of revTimeOut passes waits about revTimeOut ms.
+        /// Waits time milliseconds, measured: the receive loops count their timeouts in these
+        /// steps, so delayUs(1) in a loop of revTimeOut passes waits about revTimeOut ms. A
+        /// Sleep(1) lasts a whole timer tick on Windows (about 15.6 ms), so only a longer rest is
+        /// slept and the last part yielded.
         /// </summary>
         public static void delayUs(double time)
         {
-            Thread.Sleep(TimeSpan.FromMilliseconds(Math.Max(time, 0)));
+            Stopwatch watch = Stopwatch.StartNew();
+            double left;
+            while ((left = time - watch.Elapsed.TotalMilliseconds) > 0)
+            {
+                Thread.Sleep(left > 20 ? 1 : 0);
+            }
         }
 
         //当前时间 时:分:秒.毫秒

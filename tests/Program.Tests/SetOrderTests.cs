@@ -139,6 +139,15 @@ public class SetOrderTests : ReadListTestBase
             m.MQTTSSLCRTCACert = path;
             Assert.Equal(0, MainService.CheckSetValues(dev));
             Assert.Contains("AT+SSLCRT=0,2D2D0A", Orders(dev, new DevEntity(), true));
+
+            // each kind of certificate gets its own status texts
+            m.MQTTSSLCRTVerificationMode = "ALL";
+            m.MQTTSSLCRTClientCert = m.MQTTSSLCRTSecretKey = m.MQTTSSLCRTPassword = path;
+            List<string[]> texts = MainService.BuildSetOrders(dev, new DevEntity(), true)
+                .Where(o => o.KeyInstruction == "SSLCRT").Select(MainService.SetOrderTexts).ToList();
+            Assert.Equal(new[] { 86, 90, 94, 98 }.Select(MainService.LangText), texts.Select(t => t[1]));
+            Assert.Equal(new[] { 85, 89, 93, 97 }.Select(MainService.LangText), texts.Select(t => t[2]));
+
             File.WriteAllBytes(path, new byte[MainService.MAX_CERT_LEN + 1]);
             Assert.Equal(84, MainService.CheckSetValues(dev));
         }
@@ -146,6 +155,28 @@ public class SetOrderTests : ReadListTestBase
         {
             File.Delete(path);
         }
+
+        // a disabled channel's certificate is neither checked nor read
+        dev.channelEntityArr[2].enable = "OFF";
+        Assert.Equal(0, MainService.CheckSetValues(dev));
+        Assert.DoesNotContain(Orders(dev, new DevEntity(), true), o => o.StartsWith("AT+SSLCRT="));
+    }
+
+    [Fact]
+    public void HexRegisterAndHeartbeatDataAreSentWithTheirMarker()
+    {
+        DevEntity dev = Configured();
+        // the read takes isHex from the marker, also over an old "True"
+        dev.channelEntityArr[0].registerPackEntity.isHex = "True";
+        Assert.True(MainService.SetEntityFromReply(dev, 0, "REGDT", "+REGDT:ABC\r\nOK\r\n"));
+        Assert.True(MainService.SetEntityFromReply(dev, 0, "HEARTDT", "+HEARTDT:HEX(0A0B)\r\nOK\r\n"));
+        List<string> orders = Orders(dev, new DevEntity(), true);
+        Assert.Contains("AT+REGDT=ABC", orders);
+        Assert.Contains("AT+HEARTDT=HEX(0A0B)", orders);
+
+        // the window keeps the data without the marker and isHex "True"
+        dev.channelEntityArr[0].jumpPackEntity.data = "0A0B";
+        Assert.Contains("AT+HEARTDT=HEX(0A0B)", Orders(dev, new DevEntity(), true));
     }
 
     [Fact]
