@@ -329,8 +329,8 @@ namespace MiniDtu_Pro
                     devCloudfrm.Top = (double)(int)(num2 + base.Height / 2.0 - devCloudfrm.Height / 2.0 + 100.0);
                     // Two codes are made from the same text: 100x100 for the label print and
                     // 300x300 for display.
-                    devCloudfrm.QRCodeCreatorToLabelPrint(build_str,100,100);
-                    devCloudfrm.QRCodeCreator(build_str, 300, 300);
+                    devCloudfrm.QRCodeCreatorToLabelPrint(build_str,100,100)?.Dispose();
+                    devCloudfrm.QRCodeCreator(build_str, 300, 300)?.Dispose();
                     devCloudfrm.Owner = this;
                     devCloudfrm.Show();
                 }));

@@ -28,15 +28,17 @@ namespace MiniDtu_Pro.Component
 
 
         /// <summary>
-        /// Handlers are added on every change, so each new watermark value adds another three
+        /// Handlers are added on every change, so each new watermark value adds another four
         /// subscriptions; none are removed. Elements that are not a TextBox are ignored.
         /// </summary>
         private static void OnWatermarkChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is TextBox textBox)
             {
-                // Sets the state at once, without waiting for the first text or focus event.
+                // Sets the state at once, without waiting for the first text or focus event; a box
+                // whose template is not applied yet gets it when loaded.
                 UpdateWatermarkVisibility(textBox);
+                textBox.Loaded += (s, args) => UpdateWatermarkVisibility(textBox);
                 textBox.TextChanged += (s, args) => UpdateWatermarkVisibility(textBox);
                 textBox.GotFocus += (s, args) => UpdateWatermarkVisibility(textBox);
                 textBox.LostFocus += (s, args) => UpdateWatermarkVisibility(textBox);
@@ -44,12 +46,12 @@ namespace MiniDtu_Pro.Component
         }
 
         /// <summary>
-        /// The template must contain a TextBlock named PART_Watermark, or nothing happens. Template
-        /// can be null before it is applied.
+        /// The template must contain a TextBlock named PART_Watermark, or nothing happens, as before
+        /// the template is applied.
         /// </summary>
         private static void UpdateWatermarkVisibility(TextBox textBox)
         {
-            var watermark = textBox.Template.FindName("PART_Watermark", textBox) as TextBlock;
+            var watermark = textBox.Template?.FindName("PART_Watermark", textBox) as TextBlock;
             if (watermark != null)
             {
                 // Shows the watermark only when the text is null or empty and the box has no

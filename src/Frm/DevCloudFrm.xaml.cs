@@ -21,7 +21,7 @@ namespace MiniDtu_Pro.Frm
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            QRCodeCreator("112233",300,300);
+            QRCodeCreator("112233",300,300)?.Dispose();
         }
 
         public void setTitle(String title)

@@ -141,8 +141,8 @@ namespace MiniDtu_Pro.Frm
             {
                 try
                 {
-                    // Clears the end marker before asking the worker to stop, then puts the port
-                    // back to the baud rate captured when the window opened.
+                    // Clears the end marker and asks the worker to stop, waiting for it to end,
+                    // then puts the port back to the baud rate captured when the window opened.
                     up_status = 0;
                     Btn_stop_upg_Click(null,null);
                 }catch (Exception eetf) { }
@@ -510,14 +510,15 @@ namespace MiniDtu_Pro.Frm
                                 {
                                     // Only before the first packet, this pauses for 1000 delay
                                     // ticks so the device can get ready after "begin". It still
-                                    // checks the stop flag on every tick.
+                                    // checks the stop flag on every tick, and a stop ends the run
+                                    // before the first packet is sent.
                                     for (int i = 0; i < 1000; i++)
                                     {
                                         if (upg_ing == 2)
                                         {
                                             upg_ing = 2;
                                             up_status = 2;
-                                            break;
+                                            return;
                                         }
                                         Util.delayUs(1);
                                     }
@@ -890,11 +891,12 @@ namespace MiniDtu_Pro.Frm
         {
             try
             {
-                // This sets the stop flag that the worker thread checks.
+                // This sets the stop flag that the worker thread checks, then waits for the worker
+                // to end, still running the worker's Dispatcher calls meanwhile.
                 upg_ing = 2;
-                while (up_status==2)
+                while (thread_upg != null && thread_upg.IsAlive)
                 {
-
+                    this.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() => { }));
                 }
             }
             catch (Exception e1) { }

@@ -506,7 +506,7 @@ namespace MiniDtu_Pro.Entity.Lang
         public static string lang_ui_param104 = " TCP参数设置失败.";
         public static string lang_ui_param105 = "TCP备份参数设置中...";
         public static string lang_ui_param106 = "TCP 备份参数设置";
-        public static string lang_ui_param107 = "TCP保活参数设置失败.";
+        public static string lang_ui_param107 = "TCP备份参数设置失败.";
         public static string lang_ui_param108 = "HTTP 请求方式设置中...";
         public static string lang_ui_param109 = "HTTP 请求方式";
         public static string lang_ui_param110 = "HTTP 请求方式设置失败.";
@@ -635,10 +635,7 @@ namespace MiniDtu_Pro.Entity.Lang
         public static string lang_ui_param208 = "网络保持模式配置";
         public static string lang_ui_param209 = "网络保持模式配置错误.";
         public static string lang_ui_param210 = "低功耗 睡眠时间不能设置为空.";
-        /// <summary>
-        /// This text is the same as param183, even though it sits among the low-power messages.
-        /// </summary>
-        public static string lang_ui_param211 = "边缘查询 配置每一条Poll错误.";
+        public static string lang_ui_param211 = "低功耗睡眠时间设置范围错误(120~65535).";
         public static string lang_ui_param212 = "低功耗 睡眠时间设置错误.";
         public static string lang_ui_param213 = "定时唤醒模式配置";
         public static string lang_ui_param214 = "定时唤醒模式配置错误.";
