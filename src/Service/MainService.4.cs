@@ -1707,9 +1707,7 @@ namespace MiniDtu_Pro.Service
                                     if (enableString.Equals("ON"))
                                     {
                                         // With enable "ON" and con_type "NONE", channel_mode_sel
-                                        // is left untouched, so it keeps the previous channel's
-                                        // selection. It is not reset to 0 here, unlike the
-                                        // disabled case below.
+                                        // is reset to 0, as in the disabled case below.
                                         if (!con_typeString.Equals("NONE"))
                                         {
                                             //网络模式切换
@@ -1801,6 +1799,10 @@ namespace MiniDtu_Pro.Service
                                                     }));
                                                     break;
                                             }
+                                        }
+                                        else
+                                        {
+                                            mainWindow_.Dispatcher.Invoke(new Action(() => mainWindow_.channel_mode_sel.SelectedIndex = 0));
                                         }
                                     }
                                     else

@@ -370,13 +370,10 @@ namespace MiniDtu_Pro.Service
 
 
                     // The terminator is added after logging, so the debug log shows the command
-                    // without it.
-                    send_str += "\r\n";
-
-
-                    UtilParam.serialOperateService.SerialWriteStr(send_str);
+                    // without it; each attempt sends it once.
+                    UtilParam.serialOperateService.SerialWriteStr(send_str + "\r\n");
                     // The counter includes the appended CRLF characters.
-                    mainWindow_.viewModel.SendCustViewE.ShowSendCnt += send_str.Length;
+                    mainWindow_.viewModel.SendCustViewE.ShowSendCnt += send_str.Length + 2;
 
 
                     //监控返回,如果没有返回则超时退出
@@ -651,11 +648,8 @@ namespace MiniDtu_Pro.Service
                     UIUtil.AddDebugText(send_str, Brushes.Blue);
 
 
-                    send_str += "\r\n";
-
-
-                    UtilParam.serialOperateService.SerialWriteStr(send_str);
-                    mainWindow_.viewModel.SendCustViewE.ShowSendCnt += send_str.Length;
+                    UtilParam.serialOperateService.SerialWriteStr(send_str + "\r\n");
+                    mainWindow_.viewModel.SendCustViewE.ShowSendCnt += send_str.Length + 2;
 
                     //监控返回,如果没有返回则超时退出
 
@@ -737,9 +731,9 @@ namespace MiniDtu_Pro.Service
                             check_ok = false;
                             break;
                         }
-                        // rev_str_t and rev_t are declared outside the resend loop here, so text
-                        // from earlier attempts stays in the search and in rev_str. Only rev_tmp
-                        // is cleared per attempt.
+                        // rev_str_t is declared outside the resend loop here, so text from
+                        // earlier attempts stays in the search. rev_t and rev_tmp are cleared per
+                        // attempt, so each attempt's bytes go into rev_str once.
                         if (rev_str_t.IndexOf(back_char) != -1)
                         {
                             check_ok = true;
@@ -837,6 +831,7 @@ namespace MiniDtu_Pro.Service
                         }
                     }
                     rev_tmp = new List<byte>();
+                    rev_t = new List<byte>();
 
 
                     if (check_ok)

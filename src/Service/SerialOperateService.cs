@@ -165,7 +165,7 @@ namespace MiniDtu_Pro.Service
             }
             catch (Exception ex)
             {
-                
+                UIUtil.AddDebugText(ex.Message, Brushes.Red);
             }
         }
 

@@ -131,10 +131,10 @@ namespace MiniDtu_Pro.Tool
         //P独有解析
         public static decimal BCDToFloat_P(byte[] temp, int begin, int BB)
         {
-            // Only bit 7 of the raw third byte picks the sign; set gives a positive result, clear
-            // negates BB. The % 128 strips that bit from the top digit pair, and the value has
-            // four decimal places, e.g. digits 12 34 56 give 12.3456 times BB.
-            if (Convert.ToString(Convert.ToInt32(temp[begin + 2]), 2).PadLeft(8, '0').Substring(0, 1) == "1")
+            // Bit 7 of the third byte, once 0x33 is taken off, is the sign; clear gives a positive
+            // result, set negates BB. The % 128 strips that bit from the top digit pair, and the
+            // value has four decimal places, e.g. digits 12 34 56 give 12.3456 times BB.
+            if (Convert.ToString(Convert.ToInt32((byte)(temp[begin + 2] - 0x33)), 2).PadLeft(8, '0').Substring(0, 1) == "0")
                 return (Convert.ToUInt16(((temp[begin + 2] - 0x33) % 128).ToString("X")) * BB) * 1.0m +
                   (Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X"))) * 0.01m * BB +
                   (Convert.ToUInt16((temp[begin] - 0x33).ToString("X"))) * 0.0001m * BB;
@@ -225,10 +225,9 @@ namespace MiniDtu_Pro.Tool
             string str = "";
             for (int i = 0; i < bytes.Length; i++)
             {
-                // "{0:X}" has no width, so bytes below 0x10 give one digit (0x0A becomes "A") and
-                // unseparated output cannot be split back into bytes; the separator helps only
-                // when fenge is true.
-                str += string.Format("{0:X}", bytes[i]);
+                // Two digits a byte (0x0A becomes "0A"), so unseparated output splits back into
+                // bytes.
+                str += string.Format("{0:X2}", bytes[i]);
                 if (fenge && (i != (bytes.Length - 1)))
                 {
                     str += string.Format("{0}", ",");
@@ -254,9 +253,8 @@ namespace MiniDtu_Pro.Tool
             hex = hex.Replace(" ", "");
             if (hex.Length % 2 != 0)
             {
-                // An odd digit count gets "20" appended, which makes the last pair the single
-                // leftover digit plus '2' and drops the final '0', not an added space byte.
-                hex += "20";//添加空格
+                // An odd digit count gets a '0' before the leftover digit, so it is a byte.
+                hex = hex.Insert(hex.Length - 1, "0");
             }
 
             // 需要将 hex 转换成 byte 数组。 

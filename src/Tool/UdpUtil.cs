@@ -46,9 +46,9 @@ namespace MiniDtu_Pro.Tool
             int rdm_port = 0;
             rdm_port = Util.GetRandomPort();
 
-            // The local endpoint binds to target_ip, not to any address, so target_ip must be an
-            // address of this machine or the bind fails.
-            localEndPoint = new IPEndPoint(IPAddress.Parse(target_ip), rdm_port);
+            // The local endpoint binds to any address of this machine, so target_ip may also be
+            // another machine's.
+            localEndPoint = new IPEndPoint(IPAddress.Any, rdm_port);
             socketUdpClient = new UdpClient(localEndPoint);//新实例化项
         }
     }

@@ -20,6 +20,18 @@ public class FormatAndFileTests
     }
 
     [Fact]
+    public void HexTextAndSignedMeterValuesDecodeToWhatWasEncoded()
+    {
+        string hex = FormatConvert.ToHex("A\nB\t", "utf-8", false);
+        Assert.Equal("410a4209", hex);
+        Assert.Equal("A\nB\t", FormatConvert.UnHex(hex, "utf-8"));
+
+        // digits 12 34 56, lowest pair first, each byte 0x33 higher on the wire
+        Assert.Equal(12.3456m, FormatConvert.BCDToFloat_P(new byte[] { 0x89, 0x67, 0x45 }, 0, 1));
+        Assert.Equal(-12.3456m, FormatConvert.BCDToFloat_P(new byte[] { 0x89, 0x67, 0xC5 }, 0, 1));
+    }
+
+    [Fact]
     public void ReceiveRingBufferKeepsOrderAcrossTheWrapAndDropsTheOldestWhenFull()
     {
         RingBufferRev ring = new RingBufferRev(4);
