@@ -60,9 +60,13 @@ namespace MiniDtu_Pro
                     while ((line = sr.ReadLine()) != null)
                     {
                         readInfoByte = line.ToString();
+                        // A line without a key (e.g. the rest of a multi-line value) is skipped, and
+                        // a repeated key keeps its last value, so the lines after it are still read.
+                        if (readInfoByte.IndexOf(":") < 0)
+                            continue;
                         string pathKey = readInfoByte.Substring(0, readInfoByte.IndexOf(":"));
                         string pathValue = readInfoByte.Substring(readInfoByte.IndexOf(":")+1, readInfoByte.Length- readInfoByte.IndexOf(":") -1);
-                        map.Add(pathKey, pathValue);
+                        map[pathKey] = pathValue;
                     }
                 }
                 catch (Exception err)
@@ -237,7 +241,7 @@ namespace MiniDtu_Pro
                             {
                                 try
                                 {
-                                    String[] tmp = out_cacert.Split('|');
+                                    String[] tmp = out_cacert.Split(new[] { '|' }, 5); // the password, last, keeps any '|'
                                     UtilParam.devEntity.channelEntityArr[i].mqttEntity.MQTTSSLCRTVerificationMode = tmp[0];
                                     UtilParam.devEntity.channelEntityArr[i].mqttEntity.MQTTSSLCRTCACert = tmp[1];
                                     UtilParam.devEntity.channelEntityArr[i].mqttEntity.MQTTSSLCRTClientCert = tmp[2];
@@ -576,6 +580,8 @@ namespace MiniDtu_Pro
                     viewModel.StatusText = LangChinese.lang_ui_param1;
                 }
                 viewModel.StatusTextForeground = new SolidColorBrush(Color.FromRgb(255, 0, 0));
+                // The window is closed already: the process ends here too.
+                Process.GetCurrentProcess().Kill();
             }
         }
 

@@ -201,8 +201,8 @@ namespace MiniDtu_Pro
                                     {
                                         // Starts the production test only when no upgrade window
                                         // is showing, so a port opened during an upgrade does not
-                                        // start a test.
-                                        if (upgFrm == null || upgFrm.Visibility == Visibility.Collapsed || upgFrm.Visibility == Visibility.Hidden)
+                                        // start a test. The window is asked on its own thread.
+                                        if (Dispatcher.Invoke(() => upgFrm == null || upgFrm.Visibility == Visibility.Collapsed || upgFrm.Visibility == Visibility.Hidden))
                                         {
 
                                             Dispatcher.Invoke(new Action(() =>

@@ -378,9 +378,6 @@ namespace MiniDtu_Pro
                 try
                 {
                     viewModel.SendCustViewE.ShowSendCnt = 0;
-                    // Both counters are cleared here, unlike Reset_RevDataCnt, which clears only
-                    // the receive count.
-                    viewModel.SendCustViewE.ShowRevCnt = 0;
                 }
                 catch (Exception) { }
             }));
@@ -565,9 +562,8 @@ namespace MiniDtu_Pro
             // does not carry over.
             _isMouseDown = false;
             MainService.change_channel(ChannelSelection.SelectedIndex);
-            // This uses "mode not 0" to show the cloud option, while the mode handler shows it
-            // only for mode 3. The two rules differ for modes 1 and 2.
-            if (ChannelSelection.SelectedIndex == 4 && channel_mode_sel.SelectedIndex != 0)
+            // The cloud option shows for mode 3 only, as in the mode handler.
+            if (ChannelSelection.SelectedIndex == 4 && channel_mode_sel.SelectedIndex == 3)
             {
                 zaldetecCloudUseCtr.Visibility = Visibility.Visible;
             }

@@ -634,11 +634,12 @@ namespace MiniDtu_Pro
             if (this.WindowState != System.Windows.WindowState.Maximized)
             {
                 left = this.Left;
+                top = this.Top;
             }
 
             // Horizontal centring as in the poll pop-up. A main window 1000 wide gives left + 500
-            // - 190 = left + 310 for this 380-wide panel. Top is the main window's half height, so
-            // the panel opens in the lower half.
+            // - 190 = left + 310 for this 380-wide panel. Top is the main window's top plus half
+            // its height, so the panel opens in the lower half.
             otherSetFrm.Left = (int)(left + (this.Width / 2 - otherSetFrm.Width / 2));
             otherSetFrm.Top = (int)(top + this.Height / 2);
             // Setting Owner keeps the pop-up above the main window and lets it minimize and close

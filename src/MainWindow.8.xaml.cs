@@ -403,6 +403,7 @@ namespace MiniDtu_Pro
             if (!(this.WindowState == WindowState.Maximized))
             {
                 left = this.Left;
+                top = this.Top;
             }
             // Horizontal centring example: for a 1000-wide window at Left 100, Left is 100 + 500 -
             // 350 = 400.

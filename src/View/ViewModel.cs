@@ -64,8 +64,9 @@ namespace MiniDtu_Pro.View
 
         public ViewModel()
         {
+            // A PC port opens with 5 to 8 data bits, so its list stops before the 9.
             ConSerialViewE = new ConSerialView(new[] { "AUTO" }.Concat(UtilParam.comParam.baudRates.Select(b => b + "")),
-                UtilParam.comParam.dataBitStrs, UtilParam.comParam.parityStrs, UtilParam.comParam.stopBitStrs);
+                UtilParam.comParam.dataBitStrs.Take(2).ToArray(), UtilParam.comParam.parityStrs, UtilParam.comParam.stopBitStrs);
             ConSerialViewE.ComPort = new ObservableCollection<string>(Util.getComPort());
             DevConSerialView = new ConSerialView(UtilParam.comParamDev.baudRates_set.Select(b => b + ""),
                 UtilParam.comParamDev.dataBitStrs, UtilParam.comParamDev.parityStrs, UtilParam.comParamDev.stopBitStrs);
