@@ -62,20 +62,19 @@ namespace MiniDtu_Pro
                         // even if Write throws.
                         if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                         UIUtil.AddDebugText(send_hex_str, Brushes.Blue);
+                        UtilParam.ringBufferRev.Clear();
                         UtilParam.serialOperateService.Serial.Write(senDatatBuf, 0, senDatatBuf.Length);
                         int canBeRead = 0;
                         int times = UtilParam.revTimeOut;//读取超时
                         bool isOk = false;
-                        // The reply is accepted only when exactly 53 bytes have arrived. The check
-                        // uses ==, not >=, so a reply that overshoots 53 bytes in one read never
-                        // matches and the loop runs until the timeout.
+                        // The reply is accepted once 53 bytes have arrived; bytes past them are
+                        // not read.
                         int revByteSize = 53;
                         List<byte> revBuf = new List<byte>(); //实际缓冲区
                         while (true)
                         {
-                            // Everything queued in the ring buffer is taken on each pass, so bytes
-                            // left over from earlier traffic are added in front of the reply and
-                            // shift its offsets.
+                            // Everything queued in the ring buffer is taken on each pass; it was
+                            // emptied before the request, so the reply starts at offset 0.
                             canBeRead = UtilParam.ringBufferRev.Count;//接收了多少字节数据
                             // Only this loop drains the receive buffer while the operation runs,
                             // which is why emptying it here is acceptable.
@@ -86,7 +85,7 @@ namespace MiniDtu_Pro
                                     revBuf.Add(UtilParam.ringBufferRev.Dequeue());
                                 }
                             }
-                            if (revBuf.Count == revByteSize)
+                            if (revBuf.Count >= revByteSize)
                             {
                                 isOk = true;
                                 break;
@@ -110,7 +109,7 @@ namespace MiniDtu_Pro
                             // offset 3 and stops at the first zero byte. The last 18 bytes are
                             // never read: with 53 bytes, k runs from 3 to 34, so at most 32
                             // characters.
-                            for (int k = 3; k < revBuf.Count - 2-16; k++) { if (revBuf[k] == 0) break; serialNumber += ((Char)revBuf[k]).ToString(); }
+                            for (int k = 3; k < revByteSize - 2-16; k++) { if (revBuf[k] == 0) break; serialNumber += ((Char)revBuf[k]).ToString(); }
                             write_lb_status("操作完成.", (System.Windows.Media.Color)ColorConverter.ConvertFromString("Blue"));
                             MainService.setBtnEnable(this, true);
                         }
@@ -182,6 +181,7 @@ namespace MiniDtu_Pro
                 UtilParam.workStatus = 0;
             }catch(Exception e)
             {
+                UIUtil.AddDebugText(e.Message, System.Windows.Media.Brushes.Red);
                 write_lb_status("操作失败.", System.Windows.Media.Colors.Red);
                 MainService.setBtnEnable(this, true);
                 UtilParam.workStatus = 0;
@@ -343,6 +343,12 @@ namespace MiniDtu_Pro
                 UtilParam.isSaveDebugRec = false;
                 if (UtilParam.sr != null) UtilParam.sr.Close();
                 if (UtilParam.fs != null) UtilParam.fs.Close();
+                // A log file that could not be made leaves the box unchecked, with the cause shown.
+                if (this.debug_rec_save.IsChecked == true)
+                {
+                    this.debug_rec_save.IsChecked = false;
+                    write_lb_status(er.Message, Colors.Red);
+                }
             }
         }
         /// <summary>
@@ -725,20 +731,22 @@ namespace MiniDtu_Pro
             {
                 write_lb_status("", Colors.Blue);
                 UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].registerPackEntity.isHex = RegisterDataHEX.IsChecked + "";
-                // Spaces are removed first, so "41 42" and "4142" are both read as 2 bytes.
+                // Spaces are removed from hex text, so "41 42" and "4142" are both read as 2
+                // bytes; plain text keeps its spaces.
                 string str = RegisterData.Text.Replace(" ", "");
                 if (RegisterDataHEX.IsChecked == true)
                 {
                     // 将key字符串转换成字节数组
-                    byte[] keyBytes = Encoding.UTF8.GetBytes(str);
+                    byte[] keyBytes = Encoding.UTF8.GetBytes(RegisterData.Text);
                     RegisterData.Text = FormatConvert.ByteToHexStr(keyBytes, keyBytes.Length);
                 }
                 else
                 {
-                    // Odd-length hex is rejected and the text is left as it was, but the isHex
-                    // flag above has already been saved.
+                    // Odd-length hex is rejected and the text is left as it was, still hex.
                     if ((str.Length % 2) != 0)
                     {
+                        RegisterDataHEX.IsChecked = true;
+                        UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].registerPackEntity.isHex = "True";
                         if (UtilParam.lang.Equals("en"))
                         {
                             write_lb_status(LangEnglish.lang_ui_param249, Colors.Red);
@@ -752,15 +760,8 @@ namespace MiniDtu_Pro
                     else
                     {
                         byte[] bytes = FormatConvert.StrToHexByte(str);
-                        string result = "";
-                        for (int i = 0; i < bytes.Length; i++)
-                        {
-                            // Each byte becomes one char (Latin-1 style), not a UTF-8 decode. Hex
-                            // made from non-ASCII text does not turn back into the original:
-                            // E4B8AD gives three characters, not "中".
-                            result += ((char)bytes[i]).ToString();
-                        }
-                        RegisterData.Text = result;
+                        // UTF-8, as the text was encoded: E4B8AD gives "中".
+                        RegisterData.Text = Encoding.UTF8.GetString(bytes);
                     }
                 }
             }
@@ -778,8 +779,7 @@ namespace MiniDtu_Pro
         }
 
         /// <summary>
-        /// Does the same as RegisterDataHEX_Click for the jump/heartbeat payload, with the same
-        /// UTF-8 vs per-byte mismatch and the flag saved before validation.
+        /// Does the same as RegisterDataHEX_Click for the jump/heartbeat payload.
         /// </summary>
         private void JumpDataHEX_Click(object sender, RoutedEventArgs e)
         {
@@ -791,15 +791,17 @@ namespace MiniDtu_Pro
                 if (JumpDataHEX.IsChecked == true)
                 {
                     // 将key字符串转换成字节数组
-                    byte[] keyBytes = Encoding.UTF8.GetBytes(str);
+                    byte[] keyBytes = Encoding.UTF8.GetBytes(JumpData.Text);
                     JumpData.Text = FormatConvert.ByteToHexStr(keyBytes, keyBytes.Length);
                 }
                 else
                 {
-                    // An odd length means a nibble is missing, so the text is left unchanged and
-                    // only the status shows an error.
+                    // An odd length means a nibble is missing, so the text is left unchanged, still
+                    // hex, and the status shows an error.
                     if ((str.Length % 2) != 0)
                     {
+                        JumpDataHEX.IsChecked = true;
+                        UtilParam.devEntity.channelEntityArr[ChannelSelection.SelectedIndex].jumpPackEntity.isHex = "True";
                         if (UtilParam.lang.Equals("en"))
                         {
                             write_lb_status(LangEnglish.lang_ui_param249, Colors.Red);
@@ -813,12 +815,7 @@ namespace MiniDtu_Pro
                     else
                     {
                         byte[] bytes = FormatConvert.StrToHexByte(str);
-                        string result = "";
-                        for (int i = 0; i < bytes.Length; i++)
-                        {
-                            result += ((char)bytes[i]).ToString();
-                        }
-                        JumpData.Text = result;
+                        JumpData.Text = Encoding.UTF8.GetString(bytes);
                     }
                 }
             }

@@ -155,6 +155,8 @@ namespace MiniDtu_Pro
             }
 
             Thread ImportSet_n_ = new Thread(ImportSet_m);
+            // The file dialog needs a single-threaded apartment.
+            ImportSet_n_.SetApartmentState(ApartmentState.STA);
             ImportSet_n_.Start();
         }
 
@@ -320,6 +322,8 @@ namespace MiniDtu_Pro
             }
 
             Thread exportSet_n_ = new Thread(exportSet_m);
+            // The file dialog needs a single-threaded apartment.
+            exportSet_n_.SetApartmentState(ApartmentState.STA);
             exportSet_n_.Start();
         }
 

@@ -135,11 +135,11 @@ namespace MiniDtu_Pro
             {
                 if (UtilParam.lang.Equals("en"))
                 {
-                    upgFrm.setTitle(LangEnglish.lang_ui_param241);
+                    viewModel.StatusText = LangEnglish.lang_ui_param241;
                 }
                 else
                 {
-                    upgFrm.setTitle(LangChinese.lang_ui_param241);
+                    viewModel.StatusText = LangChinese.lang_ui_param241;
                 }
                 viewModel.StatusTextForeground = new SolidColorBrush(Color.FromRgb(255, 0, 0));
             }
@@ -236,6 +236,7 @@ namespace MiniDtu_Pro
                 // always logged.
                 if(viewModel.SendCustViewE.ShowRevTimestamp)UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
+                UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
                 int cout = 0;
                 // The wait is counted in loop passes of about 1 µs delay each, not in wall time.
@@ -254,9 +255,9 @@ namespace MiniDtu_Pro
                             list.Add(UtilParam.ringBufferRev.Dequeue());
                         }
                     }
-                    // Success needs exactly 53 collected bytes. The reply offsets below assume
-                    // that length.
-                    if (list.Count == lenTemp)
+                    // Success needs 53 collected bytes, the buffer having been emptied before the
+                    // request. The reply offsets below assume that length.
+                    if (list.Count >= lenTemp)
                     {
                         is_success = true;
                         break;
@@ -276,7 +277,7 @@ namespace MiniDtu_Pro
                     string sn = "";
                     // The serial number is read from bytes 3 to 34 (53 - 2 - 16 = 35 exclusive),
                     // so at most 32 characters. It stops early at the first zero byte.
-                    for (int i = 3; i < list.Count - 2 - 16; i++)
+                    for (int i = 3; i < lenTemp - 2 - 16; i++)
                     {
                         if (list[i] == 0)
                         {
@@ -286,7 +287,7 @@ namespace MiniDtu_Pro
                     }
                     string text4 = "";
                     // The second field spans bytes 35 to 50, stopping at the first zero byte.
-                    for (int k = 35; k < list.Count - 2; k++)
+                    for (int k = 35; k < lenTemp - 2; k++)
                     {
                         if (list[k] == 0)
                         {
@@ -454,7 +455,7 @@ namespace MiniDtu_Pro
             try
             {
                 int i = 0;
-                byte[] array = new byte[10];
+                byte[] array = new byte[9];
                 i = 0;
                 array[i++] = Convert.ToByte('A');
                 array[i++] = Convert.ToByte('T');
@@ -585,6 +586,7 @@ namespace MiniDtu_Pro
                 txt = FormatConvert.ByteToHexStrTrim(array, array.Length);
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
+                UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
                 string txt2 = "";
                 string txt3 = "";
@@ -604,7 +606,7 @@ namespace MiniDtu_Pro
                             list.Add(UtilParam.ringBufferRev.Dequeue());
                         }
                     }
-                    if (list.Count == lenTemp)
+                    if (list.Count >= lenTemp)
                     {
                         is_success = true;
                         break;
@@ -623,7 +625,7 @@ namespace MiniDtu_Pro
                     txt3 = "";
                     // Same layout as the 53-byte reply in Dev_cloud_m: serial from bytes 3 to 34,
                     // second field from 35 to 50.
-                    for (int i = 3; i < list.Count - 2 - 16; i++)
+                    for (int i = 3; i < lenTemp - 2 - 16; i++)
                     {
                         if (list[i] == 0)
                         {
@@ -632,7 +634,7 @@ namespace MiniDtu_Pro
                         txt3 += ((char)list[i]).ToString();
                     }
                     txt4 = "";
-                    for (int k = 35; k < list.Count - 2; k++)
+                    for (int k = 35; k < lenTemp - 2; k++)
                     {
                         if (list[k] == 0)
                         {
@@ -701,6 +703,7 @@ namespace MiniDtu_Pro
                 txt = FormatConvert.ByteToHexStrTrim(array, array.Length);
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
+                UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
                 string txt2 = "";
                 string txt3 = "";
@@ -720,7 +723,7 @@ namespace MiniDtu_Pro
                             list.Add(UtilParam.ringBufferRev.Dequeue());
                         }
                     }
-                    if (list.Count == lenTemp)
+                    if (list.Count >= lenTemp)
                     {
                         is_success = true;
                         break;
@@ -737,7 +740,7 @@ namespace MiniDtu_Pro
                 if (is_success)
                 {
                     txt3 = "";
-                    for (int i = 3; i < list.Count - 2 - 16; i++)
+                    for (int i = 3; i < lenTemp - 2 - 16; i++)
                     {
                         if (list[i] == 0)
                         {
@@ -746,7 +749,7 @@ namespace MiniDtu_Pro
                         txt3 += ((char)list[i]).ToString();
                     }
                     txt4 = "";
-                    for (int k = 35; k < list.Count - 2; k++)
+                    for (int k = 35; k < lenTemp - 2; k++)
                     {
                         if (list[k] == 0)
                         {
