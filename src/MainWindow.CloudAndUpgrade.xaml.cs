@@ -44,7 +44,7 @@ namespace MiniDtu_Pro
                 Thread thread = new Thread(ClearPollChild_m);
                 thread.Start();
             }
-            catch (Exception e2)
+            catch (Exception)
             {
                 // This only covers a failure to start the thread. It clears the busy flag and
                 // re-enables the button so the user can retry.
@@ -106,13 +106,12 @@ namespace MiniDtu_Pro
                 }
                 upgFrm.Width = 460.0;
                 upgFrm.Height = 300.0;
-                double num = 0.0;
-                double num2 = 0.0;
+                double left = 0.0;
                 // When maximized, Left does not reflect the screen position, so 0 is used as the
                 // horizontal offset.
                 if (WindowState != WindowState.Maximized)
                 {
-                    num = base.Left;
+                    left = Left;
                 }
                 if (UtilParam.lang.Equals("en"))
                 {
@@ -124,10 +123,10 @@ namespace MiniDtu_Pro
                 }
                 // The child is centred on this window's width. For example, Left 100, Width 800
                 // and child width 460 give 100 + 400 - 230 = 270.
-                upgFrm.Left = (double)(int)(num + base.Width / 2.0 - upgFrm.Width / 2.0);
+                upgFrm.Left = (int)(left + Width / 2.0 - upgFrm.Width / 2.0);
                 // The vertical position uses only this window's height, shifted 100 down. For
                 // example, Height 600 and child height 300 give 300 - 150 + 100 = 250.
-                upgFrm.Top = (double)(int)(num2 + base.Height / 2.0 - upgFrm.Height / 2.0 + 100.0);
+                upgFrm.Top = (int)(Height / 2.0 - upgFrm.Height / 2.0 + 100.0);
                 upgFrm.Owner = this;
                 upgFrm.Show();
             }
@@ -172,7 +171,7 @@ namespace MiniDtu_Pro
         {
             rb_channel_default_set();
             rb_channel_a.IsChecked = true;
-            rb_channel_a.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 0, 0, byte.MaxValue));
+            rb_channel_a.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 0, 255));
             ChannelSelection.SelectedIndex = 0;
             Channel_mode_sel_SelectionChanged(null, null);
         }
@@ -181,7 +180,7 @@ namespace MiniDtu_Pro
         {
             rb_channel_default_set();
             rb_channel_b.IsChecked = true;
-            rb_channel_b.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 0, 0, byte.MaxValue));
+            rb_channel_b.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 0, 255));
             ChannelSelection.SelectedIndex = 1;
             Channel_mode_sel_SelectionChanged(null, null);
         }
@@ -190,7 +189,7 @@ namespace MiniDtu_Pro
         {
             rb_channel_default_set();
             rb_channel_c.IsChecked = true;
-            rb_channel_c.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 0, 0, byte.MaxValue));
+            rb_channel_c.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 0, 255));
             ChannelSelection.SelectedIndex = 2;
             Channel_mode_sel_SelectionChanged(null, null);
         }
@@ -199,7 +198,7 @@ namespace MiniDtu_Pro
         {
             rb_channel_default_set();
             rb_channel_d.IsChecked = true;
-            rb_channel_d.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 0, 0, byte.MaxValue));
+            rb_channel_d.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 0, 255));
             ChannelSelection.SelectedIndex=3;
             Channel_mode_sel_SelectionChanged(null, null);
         }
@@ -208,7 +207,7 @@ namespace MiniDtu_Pro
         {
             rb_channel_default_set();
             rb_channel_e.IsChecked = true;
-            rb_channel_e.Foreground = new SolidColorBrush(Color.FromArgb(byte.MaxValue, 0, 0, byte.MaxValue));
+            rb_channel_e.Foreground = new SolidColorBrush(Color.FromArgb(255, 0, 0, 255));
             ChannelSelection.SelectedIndex = 4;
             Channel_mode_sel_SelectionChanged(null, null);
         }
@@ -239,9 +238,9 @@ namespace MiniDtu_Pro
                 UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
                 int cout = 0;
-                // The wait is counted in loop passes of about 1 µs delay each, not in wall time.
-                // There are revTimeOut + 1 passes before giving up.
-                int num = UtilParam.revTimeOut;
+                // The wait is counted in loop passes of about 1 ms delay each, so there are
+                // revTimeOut + 1 passes before giving up.
+                int timeout = UtilParam.revTimeOut;
                 bool is_success = false;
                 int lenTemp = 53;
                 List<byte> list = new List<byte>();
@@ -262,14 +261,14 @@ namespace MiniDtu_Pro
                         is_success = true;
                         break;
                     }
-                    if (num < 0)
+                    if (timeout < 0)
                     {
                         Console.WriteLine("超时退");
                         is_success = false;
                         break;
                     }
-                    num--;
-                    Util.delayUs(1.0);
+                    timeout--;
+                    Util.delayMs(1.0);
                 }
                 string build_str = "";
                 if (is_success)
@@ -285,7 +284,7 @@ namespace MiniDtu_Pro
                         }
                         sn += ((char)list[i]).ToString();
                     }
-                    string text4 = "";
+                    string model = "";
                     // The second field spans bytes 35 to 50, stopping at the first zero byte.
                     for (int k = 35; k < lenTemp - 2; k++)
                     {
@@ -293,11 +292,11 @@ namespace MiniDtu_Pro
                         {
                             break;
                         }
-                        text4 += ((char)list[k]).ToString();
+                        model += ((char)list[k]).ToString();
                     }
                     // The "m" value in the QR JSON is always "GCOM", whatever the reply held.
-                    text4 = "GCOM";
-                    build_str = "{\"type\":\"AdGw\",\"sn\":\"" + sn + "\",\"m\":\"" + text4 + "\"}";
+                    model = "GCOM";
+                    build_str = "{\"type\":\"AdGw\",\"sn\":\"" + sn + "\",\"m\":\"" + model + "\"}";
                     // Buttons and the busy flag are released before the window is built. Building
                     // the window runs on the UI thread and does not touch the port.
                     write_lb_status("获取完成.", Colors.Blue);
@@ -320,14 +319,13 @@ namespace MiniDtu_Pro
                     devCloudfrm.Width = 460.0;
                     devCloudfrm.Height = 490.0;
                     double left = 0.0;
-                    double num2 = 0.0;
                     if (WindowState != WindowState.Maximized)
                     {
-                        left = base.Left;
+                        left = Left;
                     }
                     devCloudfrm.setTitle("设备上云二维码");
-                    devCloudfrm.Left = (double)(int)(left + base.Width / 2.0 - devCloudfrm.Width / 2.0);
-                    devCloudfrm.Top = (double)(int)(num2 + base.Height / 2.0 - devCloudfrm.Height / 2.0 + 100.0);
+                    devCloudfrm.Left = (int)(left + Width / 2.0 - devCloudfrm.Width / 2.0);
+                    devCloudfrm.Top = (int)(Height / 2.0 - devCloudfrm.Height / 2.0 + 100.0);
                     // Two codes are made from the same text: 100x100 for the label print and
                     // 300x300 for display.
                     devCloudfrm.QRCodeCreatorToLabelPrint(build_str,100,100)?.Dispose();
@@ -391,7 +389,7 @@ namespace MiniDtu_Pro
                 int cout = 0;
                 // There is no length check here, so the loop always runs all 601 passes and then
                 // parses whatever arrived.
-                int num = 600;
+                int timeout = 600;
                 bool is_success = false;
                 List<byte> list = new List<byte>();
                 while (true)
@@ -404,14 +402,14 @@ namespace MiniDtu_Pro
                             list.Add(UtilParam.ringBufferRev.Dequeue());
                         }
                     }
-                    if (num < 0)
+                    if (timeout < 0)
                     {
                         Console.WriteLine("超时退");
                         is_success = false;
                         break;
                     }
-                    num--;
-                    Util.delayUs(1.0);
+                    timeout--;
+                    Util.delayMs(1.0);
                 }
                 string temp_str = "";
                 // Text is cut at the first zero byte, so anything after a NUL is ignored by the
@@ -472,7 +470,7 @@ namespace MiniDtu_Pro
                 UIUtil.AddDebugText(temp_b2, Brushes.Blue);
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
                 int cout = 0;
-                int num = 600;
+                int timeout = 600;
                 bool is_success = false;
                 List<byte> list = new List<byte>();
                 while (true)
@@ -485,14 +483,14 @@ namespace MiniDtu_Pro
                             list.Add(UtilParam.ringBufferRev.Dequeue());
                         }
                     }
-                    if (num < 0)
+                    if (timeout < 0)
                     {
                         Console.WriteLine("超时退");
                         is_success = false;
                         break;
                     }
-                    num--;
-                    Util.delayUs(1.0);
+                    timeout--;
+                    Util.delayMs(1.0);
                 }
                 string temp_str = "";
                 for (int i2 = 0; i2 < list.Count; i2++)
@@ -588,11 +586,10 @@ namespace MiniDtu_Pro
                 UIUtil.AddDebugText(txt, Brushes.Blue);
                 UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
-                string txt2 = "";
-                string txt3 = "";
-                string txt4 = "";
+                string sn = "";
+                string model = "";
                 int cout = 0;
-                int num = UtilParam.revTimeOut;
+                int timeout = UtilParam.revTimeOut;
                 bool is_success = false;
                 int lenTemp = 53;
                 List<byte> list = new List<byte>();
@@ -611,18 +608,18 @@ namespace MiniDtu_Pro
                         is_success = true;
                         break;
                     }
-                    if (num < 0)
+                    if (timeout < 0)
                     {
                         Console.WriteLine("超时退");
                         is_success = false;
                         break;
                     }
-                    num--;
-                    Util.delayUs(1.0);
+                    timeout--;
+                    Util.delayMs(1.0);
                 }
                 if (is_success)
                 {
-                    txt3 = "";
+                    sn = "";
                     // Same layout as the 53-byte reply in Dev_cloud_m: serial from bytes 3 to 34,
                     // second field from 35 to 50.
                     for (int i = 3; i < lenTemp - 2 - 16; i++)
@@ -631,19 +628,18 @@ namespace MiniDtu_Pro
                         {
                             break;
                         }
-                        txt3 += ((char)list[i]).ToString();
+                        sn += ((char)list[i]).ToString();
                     }
-                    txt4 = "";
+                    model = "";
                     for (int k = 35; k < lenTemp - 2; k++)
                     {
                         if (list[k] == 0)
                         {
                             break;
                         }
-                        txt4 += ((char)list[k]).ToString();
+                        model += ((char)list[k]).ToString();
                     }
-                    txt4 = "GCOM";
-                    txt2 = "{\"type\":\"AdGw\",\"sn\":\"" + txt3 + "\",\"m\":\"" + txt4 + "\"}";
+                    model = "GCOM";
                     write_lb_status("读取信息完成.", Colors.Blue);
                     // Buttons are released here, before the UDP send, so the print step runs
                     // without the busy flag.
@@ -661,10 +657,10 @@ namespace MiniDtu_Pro
                 UdpUtil.init();
                 // The Imei field is the serial with every "GCOM" removed. For example, "GCOM123"
                 // gives "123".
-                string imei = txt3.Replace("GCOM","");
+                string imei = sn.Replace("GCOM","");
                 // mode_print is inserted without quotes, so its text must already be a valid JSON
                 // value. ICCID and IMEI are "" when their checkbox is off.
-                var printMsg = System.Text.Encoding.UTF8.GetBytes("{\"Type\":\"GCOM\",\"ProductName\":\"" + txt4 + "\",\"Imei\":\"" + imei + "\",\"Id\":\"\",\"SN\":\"" + txt3 + "\",\"Mac\":\"\",\"IsNeutral\":" + mode_print + ",\"PrintType\":1,\"Bakup\":\"\",\"ICCID\":\"" + ICCID + "\",\"IMEI\":\"" + IMEI + "\"}");
+                var printMsg = System.Text.Encoding.UTF8.GetBytes("{\"Type\":\"GCOM\",\"ProductName\":\"" + model + "\",\"Imei\":\"" + imei + "\",\"Id\":\"\",\"SN\":\"" + sn + "\",\"Mac\":\"\",\"IsNeutral\":" + mode_print + ",\"PrintType\":1,\"Bakup\":\"\",\"ICCID\":\"" + ICCID + "\",\"IMEI\":\"" + IMEI + "\"}");
                 UdpUtil.sendData(printMsg);
 
                 write_lb_status("操作完成.", Colors.Blue);
@@ -705,11 +701,10 @@ namespace MiniDtu_Pro
                 UIUtil.AddDebugText(txt, Brushes.Blue);
                 UtilParam.ringBufferRev.Clear();
                 UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
-                string txt2 = "";
-                string txt3 = "";
-                string txt4 = "";
+                string sn = "";
+                string model = "";
                 int cout = 0;
-                int num = UtilParam.revTimeOut;
+                int timeout = UtilParam.revTimeOut;
                 bool is_success = false;
                 int lenTemp = 53;
                 List<byte> list = new List<byte>();
@@ -728,37 +723,36 @@ namespace MiniDtu_Pro
                         is_success = true;
                         break;
                     }
-                    if (num < 0)
+                    if (timeout < 0)
                     {
                         Console.WriteLine("超时退");
                         is_success = false;
                         break;
                     }
-                    num--;
-                    Util.delayUs(1.0);
+                    timeout--;
+                    Util.delayMs(1.0);
                 }
                 if (is_success)
                 {
-                    txt3 = "";
+                    sn = "";
                     for (int i = 3; i < lenTemp - 2 - 16; i++)
                     {
                         if (list[i] == 0)
                         {
                             break;
                         }
-                        txt3 += ((char)list[i]).ToString();
+                        sn += ((char)list[i]).ToString();
                     }
-                    txt4 = "";
+                    model = "";
                     for (int k = 35; k < lenTemp - 2; k++)
                     {
                         if (list[k] == 0)
                         {
                             break;
                         }
-                        txt4 += ((char)list[k]).ToString();
+                        model += ((char)list[k]).ToString();
                     }
-                    txt4 = "GCOM";
-                    txt2 = "{\"type\":\"AdGw\",\"sn\":\"" + txt3 + "\",\"m\":\"" + txt4 + "\"}";
+                    model = "GCOM";
                     write_lb_status("操作完成.", Colors.Blue);
                     MainService.setBtnEnable(this, true);
                     UtilParam.workStatus = 0;
@@ -774,15 +768,15 @@ namespace MiniDtu_Pro
                 }
 
                 write_lb_status("设备添加到云中...", Colors.Gray);
-                string text5 = "ZALDETEC-GCOM";
+                string cloudModel = "ZALDETEC-GCOM";
                 // The key is the lowercase hex MD5 of serial + ProductionKey, so it is 32
                 // characters. Changing the concatenation order or case changes the key the server
                 // checks.
-                string originalString = txt3 + UtilParam.ProductionKey;
+                string originalString = sn + UtilParam.ProductionKey;
                 byte[] bytes = Encoding.UTF8.GetBytes(originalString);
-                MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-                byte[] array2 = mD5CryptoServiceProvider.ComputeHash(bytes);
-                if (array2.Length != 16)
+                MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+                byte[] hash = md5.ComputeHash(bytes);
+                if (hash.Length != 16)
                 {
                     write_lb_status("操作失败,请检查.", Colors.Red);
                     UIUtil.AddDebugText("\r\n添加云操作失败(生成key失败),请检查.\r\n", Brushes.Red);
@@ -791,30 +785,30 @@ namespace MiniDtu_Pro
                     is_addCloudBack = false;
                     return;
                 }
-                string text6 = FormatConvert.byteToHexStr(array2).ToLower();
-                string text7 = HttpServer.createPost("/prod-api/iot/snManager/addSn", "{\"sn\":\"" + txt3 + "\",\"model\":\"" + text5 + "\",\"key\":\"" + text6 + "\"}");
+                string key = FormatConvert.byteToHexStr(hash).ToLower();
+                string response = HttpServer.createPost("/prod-api/iot/snManager/addSn", "{\"sn\":\"" + sn + "\",\"model\":\"" + cloudModel + "\",\"key\":\"" + key + "\"}");
                 // Reset again just before parsing the response, so only the branches below can set
                 // it to true.
                 is_addCloudBack = false;
                 // An empty response is treated as a failed request.
-                if (text7.Equals(""))
+                if (response.Equals(""))
                 {
                     write_lb_status("操作失败,请检查.", Colors.Red);
-                    UIUtil.AddDebugText(text7, Brushes.Red);
+                    UIUtil.AddDebugText(response, Brushes.Red);
                     UIUtil.AddDebugText("\r\n添加云操作失败,请检查.\r\n", Brushes.Red);
                 }
-                else if (text7.IndexOf("操作成功") != -1)
+                else if (response.IndexOf("操作成功") != -1)
                 {
                     write_lb_status("设备已添加到云.", Colors.Blue);
                     UIUtil.AddDebugText("\r\n设备已添加到云.\r\n", Brushes.Blue);
                     is_addCloudBack = true;
                 }
-                else if (text7.IndexOf("SN已存在,未被使用") != -1 || text7.IndexOf("SN已存在,且已被使用") != -1)
+                else if (response.IndexOf("SN已存在,未被使用") != -1 || response.IndexOf("SN已存在,且已被使用") != -1)
                 {
                     write_lb_status("该设备已存在云平台.", Colors.Blue);
                     UIUtil.AddDebugText("\r\n该设备已存在云平台.\r\n", Brushes.Blue);
                     is_addCloudBack = true;
-                }else if (text7.IndexOf("\"code\":200") != -1)
+                }else if (response.IndexOf("\"code\":200") != -1)
                 {
                     write_lb_status("设备已添加到云.", Colors.Blue);
                     UIUtil.AddDebugText("\r\n设备已添加到云.\r\n", Brushes.Blue);
@@ -822,7 +816,7 @@ namespace MiniDtu_Pro
                 }
                 else
                 {
-                    UIUtil.AddDebugText(text7, Brushes.Red);
+                    UIUtil.AddDebugText(response, Brushes.Red);
                     write_lb_status("操作失败,请检查KEY是否正确.", Colors.Red);
                     UIUtil.AddDebugText("\r\n添加云操作失败,请检查KEY是否正确.\r\n", Brushes.Red);
                     is_addCloudBack = false;

@@ -84,7 +84,7 @@ namespace MiniDtu_Pro
                                 UtilParam.is_uart_rev_show = true;
                                 return false;
                             }
-                            Util.delayUs(1);
+                            Util.delayMs(1);
                         }
 
                         // A single byte counts only if it is 0x61. Any other lone byte moves on to
@@ -270,7 +270,7 @@ namespace MiniDtu_Pro
                                 UtilParam.is_uart_rev_show = true;
                                 return false;
                             }
-                            Util.delayUs(1L);
+                            Util.delayMs(1);
                         }
 
 
@@ -281,7 +281,7 @@ namespace MiniDtu_Pro
                             if (revByte[0] == statusByte[0] && revByte[1] == statusByte[1] && revByte[2] == statusByte[2])
                             {
                                 //完善等待时间
-                                Util.delayUs(testWaitTime);
+                                Util.delayMs(testWaitTime);
 
                                 // After the wait lets the rest of the reply arrive, the buffer is
                                 // emptied so the probe reply does not show up as device data once

@@ -91,8 +91,7 @@ namespace MiniDtu_Pro
                                 break;
                             }
                             // times starts at UtilParam.revTimeOut and drops by one per pass with
-                            // a 1 µs delay. The real wait therefore depends on that count and on
-                            // how long each pass takes, not on a fixed time span.
+                            // a 1 ms delay, so the wait is about revTimeOut ms.
                             if (times < 0)
                             {
                                 Console.WriteLine("超时退");
@@ -100,7 +99,7 @@ namespace MiniDtu_Pro
                                 break;
                             }
                             times--;
-                            Util.delayUs(1);
+                            Util.delayMs(1);
                         }
                         if (isOk)
                         {

@@ -604,7 +604,7 @@ namespace MiniDtu_Pro
                         return;
                     }
                     get_msg_timeout_ctr++;
-                    Util.delayUs(50);
+                    Util.delayMs(50);
                 }
                 int count = 0;
                 List<byte> tmpList = new List<byte>();

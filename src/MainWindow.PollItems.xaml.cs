@@ -423,7 +423,7 @@ namespace MiniDtu_Pro
         {
             try
             {
-                Util.delayUs(5);
+                Util.delayMs(5);
 
                 // The collection is created on first use and handed to the view model as the same
                 // instance, so adding to PollChildS also grows pollChildrenCur.
@@ -605,7 +605,7 @@ namespace MiniDtu_Pro
         {
             try
             {
-                Util.delayUs(1);
+                Util.delayMs(1);
                 this.Dispatcher.Invoke(new Action(() =>
                 {
                     try
@@ -741,7 +741,7 @@ namespace MiniDtu_Pro
         {
             try
             {
-                Util.delayUs(1);
+                Util.delayMs(1);
                 this.Dispatcher.Invoke(new Action(() =>
                 {
                     if (viewModel.PollChildS != null) {

@@ -37,7 +37,7 @@ namespace MiniDtu_Pro
                 {
                     return;
                 }
-                Util.delayUs(UtilParam.packageIntervalPeriod);
+                Util.delayMs(UtilParam.packageIntervalPeriod);
                 string back_str = "";
                 if (!MainService.writeAT(atOrder.order_str, ref back_str, "", 0))
                 {
@@ -116,7 +116,7 @@ namespace MiniDtu_Pro
                 }
                 string[] texts = MainService.SetOrderTexts(orders[i]);
                 write_lb_status(texts[0], Colors.Gray);
-                Util.delayUs(UtilParam.packageIntervalPeriod);
+                Util.delayMs(UtilParam.packageIntervalPeriod);
                 string back_str = "";
                 if (!MainService.writeAT(orders[i].order_str, ref back_str, "", 0))
                 {

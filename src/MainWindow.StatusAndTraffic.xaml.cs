@@ -209,7 +209,7 @@ namespace MiniDtu_Pro
                                             {
                                                 try
                                                 {
-                                                    Util.delayUs(1000);
+                                                    Util.delayMs(1000);
                                                     ProductTest_Click(null, null);
                                                 }
                                                 catch (Exception ex)

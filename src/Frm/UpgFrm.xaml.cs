@@ -276,7 +276,7 @@ namespace MiniDtu_Pro.Frm
                         break;
                     }
                     timeout--;
-                    Tool.Util.delayUs(1);
+                    Tool.Util.delayMs(1);
                 }
                 return resultstr;
             }
@@ -376,7 +376,7 @@ namespace MiniDtu_Pro.Frm
                                     Boolean bres = MainService.InAtMode();
                                     // Gives the device time to settle after entering AT mode
                                     // before the update command is sent.
-                                    Tool.Util.delayUs(UtilParam.packageIntervalPeriod);
+                                    Tool.Util.delayMs(UtilParam.packageIntervalPeriod);
                                     Boolean result_set = isUseATCode();
                                     // If the device does not answer the AT probe, step A is
                                     // retried. errorCount counts the failed probes.
@@ -520,7 +520,7 @@ namespace MiniDtu_Pro.Frm
                                             up_status = 2;
                                             return;
                                         }
-                                        Util.delayUs(1);
+                                        Util.delayMs(1);
                                     }
                                 }
 
@@ -576,7 +576,7 @@ namespace MiniDtu_Pro.Frm
                                         }
                                         timeout--;
                                         
-                                        Tool.Util.delayUs(1);
+                                        Tool.Util.delayMs(1);
                                     }
                                     // On failure the final packet is sent again whole. The step
                                     // stays at B and firm_cur_num is not changed. After three
@@ -684,7 +684,7 @@ namespace MiniDtu_Pro.Frm
                                         up_status = 2;
                                         return;
                                     }
-                                    Util.delayUs(1);
+                                    Util.delayMs(1);
                                 }
                                 string read_ = "";
                                 int sizeq = 0;
@@ -720,7 +720,7 @@ namespace MiniDtu_Pro.Frm
                                     }
                                     timeout--;
                                     
-                                    Tool.Util.delayUs(1);
+                                    Tool.Util.delayMs(1);
                                 }
 
                                 // Without a "success" reply, step C stays current and the outer
@@ -730,7 +730,7 @@ namespace MiniDtu_Pro.Frm
                                 {
                                     //响应成功
                                     step = STEP_CFG_D_UPDATE;
-                                    Tool.Util.delayUs(UtilParam.packageIntervalPeriod);
+                                    Tool.Util.delayMs(UtilParam.packageIntervalPeriod);
                                 }
                                 else
                                 {

@@ -218,7 +218,7 @@ namespace MiniDtu_Pro.Service
                         rev_timeout_t--;
                     if (UtilParam.conStatus == 0) break;
 
-                    Util.delayUs(1);
+                    Util.delayMs(1);
                 }
 
                 // This is skipped if the UI callback failed and had already turned live display

@@ -14,15 +14,15 @@ namespace MiniDtu_Pro.Service
 		/// </summary>
 		public static void pack_ReadAT()
 		{
-			// The running position counter. Each entry takes num++ as its index, so an entry's
+			// The running position counter. Each entry takes position++ as its index, so an entry's
 			// index is its position in this run. Inserting or removing an entry shifts the index
 			// of every entry after it.
-			int num = 0;
+			int position = 0;
 			// The first six queries have no "?" and read fixed device data. Every later query ends
 			// in "?". Every command string ends in CRLF.
 			Entity.ATOrder item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_VER,
 				order_str = "AT+VER\r\n"
 			};
@@ -47,7 +47,7 @@ namespace MiniDtu_Pro.Service
 			// the same whichever language is chosen.
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_SN,
 				order_str = "AT+SN\r\n",
 				info_str = "SN",
@@ -57,7 +57,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_ICCID,
 				order_str = "AT+ICCID\r\n",
 				info_str = "ICCID",
@@ -67,7 +67,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_IMEI,
 				order_str = "AT+IMEI\r\n",
 				info_str = "IMEI",
@@ -77,7 +77,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_CSQ,
 				order_str = "AT+CSQ\r\n"
 			};
@@ -94,7 +94,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MODEL,
 				order_str = "AT+MODEL\r\n",
 				info_str = "MODEL",
@@ -104,7 +104,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_UART,
 				order_str = "AT+UART?\r\n"
 			};
@@ -121,7 +121,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_UARTFL,
 				order_str = "AT+UARTFL?\r\n"
 			};
@@ -138,7 +138,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_UARTFT,
 				order_str = "AT+UARTFT?\r\n"
 			};
@@ -155,9 +155,9 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			// Takes the next counter value, so TCP is index 9, after the nine entries from VER to
 			// UARTFT. This stays right only while start_socket_index and the entry's index both
-			// come from the same num++.
-			MainService.start_socket_index = num++;
-			// The index reuses start_socket_index instead of calling num++ again. The counter was
+			// come from the same position++.
+			MainService.start_socket_index = position++;
+			// The index reuses start_socket_index instead of calling position++ again. The counter was
 			// already advanced one line above.
 			item = new Entity.ATOrder
 			{
@@ -178,7 +178,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_TCPBK,
 				order_str = "AT+TCPBK?\r\n"
 			};
@@ -195,7 +195,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPTP,
 				order_str = "AT+HTPTP?\r\n"
 			};
@@ -212,7 +212,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPHD,
 				order_str = "AT+HTPHD?\r\n"
 			};
@@ -231,7 +231,7 @@ namespace MiniDtu_Pro.Service
 			// language branch. The result is the same either way.
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPSV,
 				order_str = "AT+HTPSV?\r\n",
 				KeyInstruction = "HTPSV"
@@ -248,7 +248,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPPK,
 				order_str = "AT+HTPPK?\r\n",
 				KeyInstruction = "HTPPK"
@@ -265,7 +265,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPTIM,
 				order_str = "AT+HTPTIM?\r\n",
 				KeyInstruction = "HTPTIM"
@@ -282,7 +282,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HTPBKSV,
 				order_str = "AT+HTPBKSV?\r\n",
 				KeyInstruction = "HTPBKSV"
@@ -299,7 +299,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTSVR,
 				order_str = "AT+MQTTSVR?\r\n"
 			};
@@ -316,7 +316,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTUSER,
 				order_str = "AT+MQTTUSER?\r\n"
 			};
@@ -333,7 +333,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTPSW,
 				order_str = "AT+MQTTPSW?\r\n"
 			};
@@ -350,7 +350,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTCID,
 				order_str = "AT+MQTTCID?\r\n"
 			};
@@ -367,7 +367,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTWILL,
 				order_str = "AT+MQTTWILL?\r\n"
 			};
@@ -384,7 +384,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTSUBTP,
 				order_str = "AT+MQTTSUBTP?\r\n"
 			};
@@ -401,7 +401,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTPUBTP,
 				order_str = "AT+MQTTPUBTP?\r\n"
 			};
@@ -418,7 +418,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_SSLEN,
 				order_str = "AT+SSLEN?\r\n"
 			};
@@ -435,7 +435,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTBKSV,
 				order_str = "AT+MQTTBKSV?\r\n"
 			};
@@ -452,7 +452,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_MQTTCFG,
 				order_str = "AT+MQTTCFG?\r\n"
 			};
@@ -469,7 +469,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_SSLAUTH,
 				order_str = "AT+SSLAUTH?\r\n"
 			};
@@ -487,7 +487,7 @@ namespace MiniDtu_Pro.Service
 			// WEBSOCKET uses a fixed info_str, so it has no language branch.
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_WEBSOCKET,
 				order_str = "AT+WEBSOCKET?\r\n",
 				info_str = "WEBSOCKET"
@@ -497,7 +497,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_REGEN,
 				order_str = "AT+REGEN?\r\n"
 			};
@@ -514,7 +514,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_REGTP,
 				order_str = "AT+REGTP?\r\n"
 			};
@@ -531,7 +531,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_REGDT,
 				order_str = "AT+REGDT?\r\n"
 			};
@@ -548,7 +548,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_REGSND,
 				order_str = "AT+REGSND?\r\n"
 			};
@@ -565,7 +565,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEARTEN,
 				order_str = "AT+HEARTEN?\r\n"
 			};
@@ -582,7 +582,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEARTTP,
 				order_str = "AT+HEARTTP?\r\n"
 			};
@@ -599,7 +599,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEARTDT,
 				order_str = "AT+HEARTDT?\r\n"
 			};
@@ -616,7 +616,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEARTTM,
 				order_str = "AT+HEARTTM?\r\n"
 			};
@@ -633,7 +633,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEARTSORT,
 				order_str = "AT+HEARTSORT?\r\n"
 			};
@@ -650,7 +650,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_HEART,
 				order_str = "AT+HEART?\r\n"
 			};
@@ -665,14 +665,14 @@ namespace MiniDtu_Pro.Service
 			item.back_len = 0;
 			item.KeyInstruction = "HEART";
 			UtilParam.ReadATOrderList.Add(item);
-			// HEART, the last per-channel query, holds 38; num is 39 here, the index APN is about
-			// to receive. This is a fixed literal and is not taken from num: if entries are added
+			// HEART, the last per-channel query, holds 38; position is 39 here, the index APN is about
+			// to receive. This is a fixed literal and is not taken from position: if entries are added
 			// or removed earlier in the list, it must be updated by hand.
 			MainService.end_socket_index = 38;
 			// APN and every entry after it lie past end_socket_index.
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_APN,
 				order_str = "AT+APN?\r\n"
 			};
@@ -689,7 +689,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_SDPEN,
 				order_str = "AT+SDPEN?\r\n"
 			};
@@ -706,7 +706,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_NATEN,
 				order_str = "AT+NATEN?\r\n"
 			};
@@ -723,7 +723,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_UATEN,
 				order_str = "AT+UATEN?\r\n"
 			};
@@ -740,7 +740,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_WKMOD,
 				order_str = "AT+WKMOD?\r\n"
 			};
@@ -757,7 +757,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLWARN,
 				order_str = "AT+POLLWARN?\r\n"
 			};
@@ -774,7 +774,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLERRVALUE,
 				order_str = "AT+POLLERRVALUE?\r\n"
 			};
@@ -791,7 +791,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLSMART,
 				order_str = "AT+POLLSMART?\r\n"
 			};
@@ -808,7 +808,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLL,
 				order_str = "AT+POLL?\r\n"
 			};
@@ -825,7 +825,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLCUSTOMJSON,
 				order_str = "AT+POLLCUSTOMJSON?\r\n"
 			};
@@ -842,7 +842,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLITEM,
 				order_str = "AT+POLLITEM?\r\n"
 			};
@@ -859,7 +859,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLFORMULA,
 				order_str = "AT+POLLFORMULA?\r\n"
 			};
@@ -876,7 +876,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLITEMWARN,
 				order_str = "AT+POLLITEMWARN?\r\n"
 			};
@@ -893,7 +893,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLREPLAY,
 				order_str = "AT+POLLREPLAY?\r\n"
 			};
@@ -910,7 +910,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_POLLITEMREPLAY,
 				order_str = "AT+POLLITEMREPLAY?\r\n"
 			};
@@ -927,7 +927,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_LOCATION,
 				order_str = "AT+LOCATION?\r\n"
 			};
@@ -944,7 +944,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_SIMSWITCH,
 				order_str = "AT+SIMSWITCH?\r\n"
 			};
@@ -961,7 +961,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_CACHE,
 				order_str = "AT+CACHE?\r\n"
 			};
@@ -978,7 +978,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_PMMODE,
 				order_str = "AT+PMMODE?\r\n"
 			};
@@ -995,7 +995,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_PMCONF1,
 				order_str = "AT+PMCONF1?\r\n"
 			};
@@ -1012,7 +1012,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_PMCONF2,
 				order_str = "AT+PMCONF2?\r\n"
 			};
@@ -1029,7 +1029,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_LOCA,
 				order_str = "AT+LOCA?\r\n"
 			};
@@ -1046,7 +1046,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_CHANNEL,
 				order_str = "AT+CHANNEL?\r\n"
 			};
@@ -1063,7 +1063,7 @@ namespace MiniDtu_Pro.Service
 			UtilParam.ReadATOrderList.Add(item);
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_RSTIM,
 				order_str = "AT+RSTIM?\r\n"
 			};
@@ -1078,11 +1078,11 @@ namespace MiniDtu_Pro.Service
 			item.back_len = 0;
 			item.KeyInstruction = "RSTIM";
 			UtilParam.ReadATOrderList.Add(item);
-			// This is the last entry, index 63. After it, num would be 64, which equals the number
+			// This is the last entry, index 63. After it, position would be 64, which equals the number
 			// of entries appended by this call.
 			item = new Entity.ATOrder
 			{
-				index = num++,
+				index = position++,
 				readATEnum = ReadATEnum.AT_PRECISE_NUM,
 				order_str = "AT+PRECISE_NUM?\r\n"
 			};

@@ -175,7 +175,7 @@ namespace MiniDtu_Pro.Service
 
                 // A pause of packageIntervalPeriod is kept between the mode check traffic and the
                 // command.
-                Util.delayUs(UtilParam.packageIntervalPeriod);
+                Util.delayMs(UtilParam.packageIntervalPeriod);
                 string send_order = "";
                 
                 
@@ -299,7 +299,7 @@ namespace MiniDtu_Pro.Service
                     return false;
                 }
 
-                Util.delayUs(UtilParam.packageIntervalPeriod);
+                Util.delayMs(UtilParam.packageIntervalPeriod);
 
                 string send_order = "";
 
@@ -420,7 +420,7 @@ namespace MiniDtu_Pro.Service
                                     return false;
                                 }
 
-                                Util.delayUs(1);
+                                Util.delayMs(1);
                                 if (start_l == UtilParam.ringBufferRev.Count)
                                 {
                                     timeout_t = UtilParam.revTimeOut;
@@ -508,7 +508,7 @@ namespace MiniDtu_Pro.Service
                             check_ok = false;
                             break;
                         }
-                        Util.delayUs(1);
+                        Util.delayMs(1);
 
                     }
                     string srs = System.Text.Encoding.UTF8.GetString(rev_t.ToArray(), 0, rev_t.ToArray().Length);
@@ -681,7 +681,7 @@ namespace MiniDtu_Pro.Service
                                     rev_str = rev_str + tmp_str;
                                     return false;
                                 }
-                                Util.delayUs(1);
+                                Util.delayMs(1);
                                 if (start_l == UtilParam.ringBufferRev.Count)
                                 {
                                     timeout_t = UtilParam.revTimeOut;
@@ -802,7 +802,7 @@ namespace MiniDtu_Pro.Service
                             check_ok = false;
                             break;
                         }
-                        Util.delayUs(1);
+                        Util.delayMs(1);
                     }
                     string srs = System.Text.Encoding.UTF8.GetString(rev_t.ToArray(), 0, rev_t.ToArray().Length);
                     rev_str = rev_str + srs;

@@ -559,7 +559,7 @@ namespace MiniDtu_Pro.Service
             {
                 return false;
             }
-            Util.delayUs(UtilParam.packageIntervalPeriod);
+            Util.delayMs(UtilParam.packageIntervalPeriod);
             string back_str = "";
             if (!writeAT(order.order_str, ref back_str, "", 0))
             {

@@ -169,7 +169,7 @@ namespace MiniDtu_Pro.Service
                 {
                     // Each step waits packageIntervalPeriod first, so the escape bytes are not
                     // sent back to back with earlier traffic.
-                    Util.delayUs(UtilParam.packageIntervalPeriod);
+                    Util.delayMs(UtilParam.packageIntervalPeriod);
 
                     string at_ord = at_b[i];
                     String result_temp = "";

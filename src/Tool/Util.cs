@@ -15,11 +15,11 @@ namespace MiniDtu_Pro.Tool
     {
         /// <summary>
         /// Waits time milliseconds, measured: the receive loops count their timeouts in these
-        /// steps, so delayUs(1) in a loop of revTimeOut passes waits about revTimeOut ms. A
+        /// steps, so delayMs(1) in a loop of revTimeOut passes waits about revTimeOut ms. A
         /// Sleep(1) lasts a whole timer tick on Windows (about 15.6 ms), so only a longer rest is
         /// slept and the last part yielded.
         /// </summary>
-        public static void delayUs(double time)
+        public static void delayMs(double time)
         {
             Stopwatch watch = Stopwatch.StartNew();
             double left;
