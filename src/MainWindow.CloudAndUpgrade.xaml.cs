@@ -221,22 +221,22 @@ namespace MiniDtu_Pro
             try
             {
                 int index = 0;
-                byte[] array = new byte[7];
-                array[index++] = Convert.ToByte('h');
-                array[index++] = Convert.ToByte('J');
-                array[index++] = Convert.ToByte('R');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('E');
-                array[index++] = Convert.ToByte('.');
+                byte[] request = new byte[7];
+                request[index++] = Convert.ToByte('h');
+                request[index++] = Convert.ToByte('J');
+                request[index++] = Convert.ToByte('R');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('E');
+                request[index++] = Convert.ToByte('.');
                 string txt = "";
-                txt = FormatConvert.ByteToHexStrTrim(array, array.Length);
+                txt = FormatConvert.ByteToHexStrTrim(request, request.Length);
                 // The timestamp header is logged only when the option is on. The hex dump is
                 // always logged.
                 if(viewModel.SendCustViewE.ShowRevTimestamp)UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
                 UtilParam.ringBufferRev.Clear();
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 int cout = 0;
                 // The wait is counted in loop passes of about 1 ms delay each, so there are
                 // revTimeOut + 1 passes before giving up.
@@ -352,40 +352,40 @@ namespace MiniDtu_Pro
             try
             {
                 int i = 0;
-                byte[] array = new byte[3];
-                array[i++] = Convert.ToByte('+');
-                array[i++] = Convert.ToByte('+');
-                array[i++] = Convert.ToByte('+');
+                byte[] request = new byte[3];
+                request[i++] = Convert.ToByte('+');
+                request[i++] = Convert.ToByte('+');
+                request[i++] = Convert.ToByte('+');
                 string temp = "";
                 temp = "+++";
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][asc]", Brushes.Blue);
                 UIUtil.AddDebugText(temp, Brushes.Blue);
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 Thread.Sleep(300);
-                array = new byte[1];
-                array[0] = (byte)'a';
+                request = new byte[1];
+                request[0] = (byte)'a';
                 string temp_b = "a";
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][asc]", Brushes.Blue);
                 UIUtil.AddDebugText(temp_b, Brushes.Blue);
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 Thread.Sleep(100);
-                array = new byte[10];
+                request = new byte[10];
                 i = 0;
-                array[i++] = Convert.ToByte('A');
-                array[i++] = Convert.ToByte('T');
-                array[i++] = Convert.ToByte('+');
-                array[i++] = Convert.ToByte('I');
-                array[i++] = Convert.ToByte('C');
-                array[i++] = Convert.ToByte('C');
-                array[i++] = Convert.ToByte('I');
-                array[i++] = Convert.ToByte('D');
-                array[i++] = Convert.ToByte('\r');
-                array[i++] = Convert.ToByte('\n');
+                request[i++] = Convert.ToByte('A');
+                request[i++] = Convert.ToByte('T');
+                request[i++] = Convert.ToByte('+');
+                request[i++] = Convert.ToByte('I');
+                request[i++] = Convert.ToByte('C');
+                request[i++] = Convert.ToByte('C');
+                request[i++] = Convert.ToByte('I');
+                request[i++] = Convert.ToByte('D');
+                request[i++] = Convert.ToByte('\r');
+                request[i++] = Convert.ToByte('\n');
 
                 string temp_b2 = "AT+ICCID" + "\r\n";
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][asc]", Brushes.Blue);
                 UIUtil.AddDebugText(temp_b2, Brushes.Blue);
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 int cout = 0;
                 // There is no length check here, so the loop always runs all 601 passes and then
                 // parses whatever arrived.
@@ -453,22 +453,22 @@ namespace MiniDtu_Pro
             try
             {
                 int i = 0;
-                byte[] array = new byte[9];
+                byte[] request = new byte[9];
                 i = 0;
-                array[i++] = Convert.ToByte('A');
-                array[i++] = Convert.ToByte('T');
-                array[i++] = Convert.ToByte('+');
-                array[i++] = Convert.ToByte('I');
-                array[i++] = Convert.ToByte('M');
-                array[i++] = Convert.ToByte('E');
-                array[i++] = Convert.ToByte('I');
-                array[i++] = Convert.ToByte('\r');
-                array[i++] = Convert.ToByte('\n');
+                request[i++] = Convert.ToByte('A');
+                request[i++] = Convert.ToByte('T');
+                request[i++] = Convert.ToByte('+');
+                request[i++] = Convert.ToByte('I');
+                request[i++] = Convert.ToByte('M');
+                request[i++] = Convert.ToByte('E');
+                request[i++] = Convert.ToByte('I');
+                request[i++] = Convert.ToByte('\r');
+                request[i++] = Convert.ToByte('\n');
 
                 string temp_b2 = "AT+IMEI" + "\r\n";
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][asc]", Brushes.Blue);
                 UIUtil.AddDebugText(temp_b2, Brushes.Blue);
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 int cout = 0;
                 int timeout = 600;
                 bool is_success = false;
@@ -571,21 +571,21 @@ namespace MiniDtu_Pro
                 MainService.setBtnEnable(this, false);
                 UtilParam.workStatus = 1;
                 int index = 0;
-                byte[] array = new byte[7];
-                array[index++] = Convert.ToByte('h');
-                array[index++] = Convert.ToByte('J');
-                array[index++] = Convert.ToByte('R');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('E');
-                array[index++] = Convert.ToByte('.');
+                byte[] request = new byte[7];
+                request[index++] = Convert.ToByte('h');
+                request[index++] = Convert.ToByte('J');
+                request[index++] = Convert.ToByte('R');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('E');
+                request[index++] = Convert.ToByte('.');
 
                 string txt = "";
-                txt = FormatConvert.ByteToHexStrTrim(array, array.Length);
+                txt = FormatConvert.ByteToHexStrTrim(request, request.Length);
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
                 UtilParam.ringBufferRev.Clear();
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 string sn = "";
                 string model = "";
                 int cout = 0;
@@ -686,21 +686,21 @@ namespace MiniDtu_Pro
                 // fails early.
                 is_addCloudBack = false;
                 int index = 0;
-                byte[] array = new byte[7];
-                array[index++] = Convert.ToByte('h');
-                array[index++] = Convert.ToByte('J');
-                array[index++] = Convert.ToByte('R');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('\0');
-                array[index++] = Convert.ToByte('E');
-                array[index++] = Convert.ToByte('.');
+                byte[] request = new byte[7];
+                request[index++] = Convert.ToByte('h');
+                request[index++] = Convert.ToByte('J');
+                request[index++] = Convert.ToByte('R');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('\0');
+                request[index++] = Convert.ToByte('E');
+                request[index++] = Convert.ToByte('.');
 
                 string txt = "";
-                txt = FormatConvert.ByteToHexStrTrim(array, array.Length);
+                txt = FormatConvert.ByteToHexStrTrim(request, request.Length);
                 if (viewModel.SendCustViewE.ShowRevTimestamp) UIUtil.AddDebugText(">[Tx->][" + Util.getCurTimeNoDate() + "][hex]", Brushes.Blue);
                 UIUtil.AddDebugText(txt, Brushes.Blue);
                 UtilParam.ringBufferRev.Clear();
-                UtilParam.serialOperateService.Serial.Write(array, 0, array.Length);
+                UtilParam.serialOperateService.Serial.Write(request, 0, request.Length);
                 string sn = "";
                 string model = "";
                 int cout = 0;
