@@ -49,13 +49,13 @@ namespace MiniDtu_Pro
                         // IndexOutOfRangeException, which the outer catch reports only as a plain
                         // failure.
                         byte[] senDatatBuf = new byte[7];
-                        senDatatBuf[sendBufferCout++] = (byte)0x68;
-                        senDatatBuf[sendBufferCout++] = (byte)0x4A;
-                        senDatatBuf[sendBufferCout++] = (byte)0x52;
-                        senDatatBuf[sendBufferCout++] = (byte)0;
-                        senDatatBuf[sendBufferCout++] = (byte)0;
-                        senDatatBuf[sendBufferCout++] = (byte)0x45;
-                        senDatatBuf[sendBufferCout++] = (byte)0x2E;
+                        senDatatBuf[sendBufferCout++] = 0x68;
+                        senDatatBuf[sendBufferCout++] = 0x4A;
+                        senDatatBuf[sendBufferCout++] = 0x52;
+                        senDatatBuf[sendBufferCout++] = 0;
+                        senDatatBuf[sendBufferCout++] = 0;
+                        senDatatBuf[sendBufferCout++] = 0x45;
+                        senDatatBuf[sendBufferCout++] = 0x2E;
                         String send_hex_str = "";
                         send_hex_str = FormatConvert.ByteToHexStrTrim(senDatatBuf, senDatatBuf.Length);
                         // The frame is logged before it is written, so the log shows the request
@@ -138,7 +138,7 @@ namespace MiniDtu_Pro
                 compute_hash_result = md5_key.ComputeHash(encrytStr);
                 // MD5 always gives 16 bytes, so this branch does not run in practice. It stays as
                 // a guard before the hex conversion.
-                if ((int)compute_hash_result.Length != 16)
+                if (compute_hash_result.Length != 16)
                 {
                     write_lb_status("操作失败,请检查.", System.Windows.Media.Colors.Red);
                     UIUtil.AddDebugText("\r\n移除云操作失败(生成key失败),请检查.\r\n", System.Windows.Media.Brushes.Red);
